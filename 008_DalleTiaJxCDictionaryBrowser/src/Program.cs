@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalleTia.JxCDictionaryBrowser
+{
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // This must run before any window is created, or it throws.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new JxCDBForm());
+        }
+    }
+}
