@@ -185,8 +185,8 @@ namespace DictionaryBrowserLightLib
 
 			fCurrentLanguagePair = Settings.Default.CurrentLanguagePair;
 			fCurrentStyleName = Settings.Default.CurrentStyleName;
-			this.fCurrentLookupType = Settings.Default.CurrentDictionary == 0 ? LOOKUPMODETYPE.kLookupKenkyusha
-						: Settings.Default.CurrentDictionary == 1 ? LOOKUPMODETYPE.kLookupQuickWord : LOOKUPMODETYPE.kLookupNormal;
+			this.fCurrentLookupType = Settings.Default.CurrentDictionary == 0 ? LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT
+						: Settings.Default.CurrentDictionary == 1 ? LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE : LOOKUPMODETYPE.LOOKUPMODETYPE_NONE;
 
 			if ( string.IsNullOrEmpty( fCurrentLanguagePair ) || fXlateHelper.IsEngineAvailable( fCurrentLanguagePair ) == 0 )
 			{
@@ -215,8 +215,8 @@ namespace DictionaryBrowserLightLib
 		{
 			Settings.Default.CurrentLanguagePair = this.fCurrentLanguagePair;
 			Settings.Default.CurrentStyleName = this.fCurrentStyleName;
-			Settings.Default.CurrentDictionary = fCurrentLookupType == LOOKUPMODETYPE.kLookupKenkyusha ? 0
-				: fCurrentLookupType == LOOKUPMODETYPE.kLookupQuickWord ? 1 : 2;
+			Settings.Default.CurrentDictionary = fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT ? 0
+				: fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE ? 1 : 2;
 
 			// When the window is not in normal state, RestoreBounds is saved so the next start
 			// opens at the normal geometry.
@@ -318,7 +318,7 @@ namespace DictionaryBrowserLightLib
 			{
 				this.menuKenkyusha.Checked = false;
 				this.menuTranslate.Checked = true;
-				fCurrentLookupType = LOOKUPMODETYPE.kLookupNormal;
+				fCurrentLookupType = LOOKUPMODETYPE.LOOKUPMODETYPE_NONE;
 			}
 
 			bool bQuickDic = false;
@@ -333,7 +333,7 @@ namespace DictionaryBrowserLightLib
 			{
 				this.menuQuick.Checked = false;
 				this.menuTranslate.Checked = true;
-				this.fCurrentLookupType = LOOKUPMODETYPE.kLookupNormal;
+				this.fCurrentLookupType = LOOKUPMODETYPE.LOOKUPMODETYPE_NONE;
 			}
 		}
 
@@ -580,13 +580,13 @@ namespace DictionaryBrowserLightLib
 		/// </summary>
 		void SetupLookupMode()
 		{
-			menuKenkyusha.Tag = LOOKUPMODETYPE.kLookupKenkyusha;
+			menuKenkyusha.Tag = LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT;
 			menuKenkyusha.Click += new EventHandler( btSelectDictionary_DropDownItemClicked );
 
-			menuQuick.Tag = LOOKUPMODETYPE.kLookupQuickWord;
+			menuQuick.Tag = LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE;
 			menuQuick.Click += new EventHandler( btSelectDictionary_DropDownItemClicked );
 
-			menuTranslate.Tag = LOOKUPMODETYPE.kLookupNormal;
+			menuTranslate.Tag = LOOKUPMODETYPE.LOOKUPMODETYPE_NONE;
 			menuTranslate.Click += new EventHandler( btSelectDictionary_DropDownItemClicked );
 		}
 
@@ -608,8 +608,8 @@ namespace DictionaryBrowserLightLib
 			{
 				fCurrentLookupType = lookupType;
 
-				btLanguagePair.Enabled = fCurrentLookupType == LOOKUPMODETYPE.kLookupNormal;
-				btTranslateStyle.Enabled = fCurrentLookupType == LOOKUPMODETYPE.kLookupNormal;
+				btLanguagePair.Enabled = fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_NONE;
+				btTranslateStyle.Enabled = fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_NONE;
 
 				DictionaryBrowserLightHelper.LookupType = fCurrentLookupType;
 
@@ -633,7 +633,7 @@ namespace DictionaryBrowserLightLib
 				}
 
 				// クイック辞書では、iPodへの転送は不可
-				if ( fCurrentLookupType == LOOKUPMODETYPE.kLookupQuickWord )
+				if ( fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE )
 				{
 					tsiPod.Enabled = false;
 				}
@@ -705,13 +705,13 @@ namespace DictionaryBrowserLightLib
 				string resultLanguagePair = this.fCurrentLanguagePair;
 				switch ( this.fCurrentLookupType )
 				{
-				case LOOKUPMODETYPE.kLookupKenkyusha:
+				case LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT:
 					result = LookupDictionary( DBLLookupDictionary.kDictionaryKenkyusha, queryText, out resultLanguagePair, resultHTML );
 					break;
-				case LOOKUPMODETYPE.kLookupQuickWord:
+				case LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE:
 					result = LookupDictionary( DBLLookupDictionary.kDictionaryQuickWord, queryText, out resultLanguagePair, resultHTML );
 					break;
-				case LOOKUPMODETYPE.kLookupNormal:
+				case LOOKUPMODETYPE.LOOKUPMODETYPE_NONE:
 					result = LookupDictionary( DBLLookupDictionary.kDictionaryNormal, queryText, out resultLanguagePair, resultHTML );
 					break;
 				}
@@ -972,7 +972,7 @@ namespace DictionaryBrowserLightLib
 
 		void iPodWatcher_iPodStatusChanged( object sender, EventArgs e )
 		{
-			this.tsiPod.Enabled = ( ( iPodWatcher.iPodState == iPodState.iPodMountedWIN2000 || iPodWatcher.iPodState == iPodState.iPodMountedWIN98 ) && ! ( fCurrentLookupType == LOOKUPMODETYPE.kLookupQuickWord ) );
+			this.tsiPod.Enabled = ( ( iPodWatcher.iPodState == iPodState.iPodMountedWIN2000 || iPodWatcher.iPodState == iPodState.iPodMountedWIN98 ) && ! ( fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE ) );
 		}
 
 		private void tsiPod_Click( object sender, EventArgs e )
@@ -1024,7 +1024,7 @@ namespace DictionaryBrowserLightLib
 		{
 			StringBuilder filename = new StringBuilder(256);
 			filename.Append( "(" );
-			if ( data.LookupType == LOOKUPMODETYPE.kLookupKenkyusha )
+			if ( data.LookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT )
 			{
 				filename.Append( "研" );
 			}
@@ -1117,7 +1117,7 @@ namespace DictionaryBrowserLightLib
 		string NormalizeContents( LookupData lookupData, string innerText )
 		{
 			string retVal = innerText;
-			if ( lookupData.LookupType == LOOKUPMODETYPE.kLookupNormal )
+			if ( lookupData.LookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_NONE )
 			{
 				retVal = retVal.Replace( "\r\n   ", "\r\n" );
 				retVal = retVal.Replace( "\r\n\r\n\r\n\r\n", "\r\n\r\n\r\n" );

@@ -26,4 +26,28 @@ namespace SolviDex
 
         UILANGUAGE_SHORTCUT_TRUE = 1,
     }
+    /// <summary>
+    /// Which language pairs GetAllLanguagePairs returns: the current engine's direct pairs,
+    /// every direct pair, or every pair including those crossed through a middle language.
+    /// </summary>
+    public enum ALLOWCROSSENGINE
+    {
+        LP_CURRENTENGINE = 0,
+
+        REMOVE_CROSS_ENGINES = 1,
+
+        cross_dictionary = 2,
+    }
+
+    /// <summary>
+    /// The dictionary a lookup uses, stored as 0, 1 and 2 in the registry.
+    /// </summary>
+    public enum LOOKUPMODETYPE
+    {
+        LOOKUPMODETYPE_TEXT = 0,
+
+        LOOKUPMODETYPE_MOUSE = 1,
+
+        LOOKUPMODETYPE_NONE = 2,
+    }
 }

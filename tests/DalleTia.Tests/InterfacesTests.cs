@@ -1,0 +1,41 @@
+using System.Diagnostics;
+using DalleTia.Interfaces;
+using Microsoft.Win32;
+using SolviDex;
+using Xunit;
+
+namespace DalleTia.Tests
+{
+	public class InterfacesTests
+	{
+		[Fact]
+		public void ModuleInfoLaunchReachesTheEngineWithProgIdAndText()
+		{
+			StringListener listener = new StringListener();
+			Trace.Listeners.Add(listener);
+			try
+			{
+				new ModuleInfo(new XlateHelperClass()).LookupDBLight("apple", "English to Japanese", "General");
+				new ModuleInfo(new XlateHelperClass()).LookupEWDictionary("pear");
+			}
+			finally
+			{
+				Trace.Listeners.Remove(listener);
+			}
+			Assert.Contains("LaunchKoryaAppletEx\tK20DictionaryBrowserLight.Application\t0\tapple\tEnglish to Japanese\tGeneral", listener.Text);
+			Assert.Contains("LaunchKoryaApplet\tK20EWDictionaryBrowserExe.Application\t0\tpear\t", listener.Text);
+		}
+
+		[Fact]
+		public void LookupTypeRoundTripsThroughTheRegistryAndUnknownReadsAsNone()
+		{
+			DictionaryBrowserLightHelper.LookupType = LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE;
+			Assert.Equal(LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE, DictionaryBrowserLightHelper.LookupType);
+			DictionaryBrowserLightHelper.LookupType = LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT;
+			Assert.Equal(LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT, DictionaryBrowserLightHelper.LookupType);
+
+			Registry.SetValue(@"HKEY_CURRENT_USER\Software\DalleTia_Corp\KoryaV20\DictionaryBrowserLight", "LookupType", 7);
+			Assert.Equal(LOOKUPMODETYPE.LOOKUPMODETYPE_NONE, DictionaryBrowserLightHelper.LookupType);
+		}
+	}
+}
