@@ -323,7 +323,7 @@ namespace EntryHelperLib
         }
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             // Cleanup has already run above, so the finalizer is suppressed to keep it from
             // running a second time.
             global::System.GC.SuppressFinalize(this);
