@@ -156,13 +156,13 @@ namespace DalleTia.JxCDictionaryBrowser
             // ソース言語
             gbSrcLang.Text = m_xlateHelper.GetUILanguageName(
                 langs[0],
-                UILANGUAGETYPE.UILANGUAGETYPE_DEFAULT,
-                UILANGUAGESHORTCUT.UILANGUAGESHORTCUT_DEFAULT);
+                UILANGUAGETYPE.UILANGUAGE_LANGUAGE_ONLY,
+                UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
             // ターゲット言語
             gbTrgLang.Text = m_xlateHelper.GetUILanguageName(
                 langs[1],
-                UILANGUAGETYPE.UILANGUAGETYPE_DEFAULT,
-                UILANGUAGESHORTCUT.UILANGUAGESHORTCUT_DEFAULT);
+                UILANGUAGETYPE.UILANGUAGE_LANGUAGE_ONLY,
+                UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
             // ソース言語ふりがな
             bool bVisible = (m_langPair == "Japanese to ChineseS" || m_langPair == "Japanese to ChineseT");
             // The reading field is shown only when the source is Japanese.
@@ -255,8 +255,9 @@ namespace DalleTia.JxCDictionaryBrowser
         /// <param name="e">イベント引数</param>
         private void CxJEntryForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // ＯＫの場合
-            if (m_OK && m_formMDB != null)
+            // ＯＫの場合 (Mono raises FormClosing before btOK's Click, so the OK button is told by
+            // the dialog result that it sets)
+            if (DialogResult == DialogResult.OK && m_formMDB != null)
             {
                 List<string> poses = new List<string>();
                 List<string> cTargets = new List<string>();
@@ -366,9 +367,9 @@ namespace DalleTia.JxCDictionaryBrowser
                 // ユーザ辞書追加、または更新
                 string msg;
                 EHUpdateResult ehRes = m_formMDB.UpdateUDEntry(m_entry, entNew, out msg);
-                // Any result other than EH_AddedSuccessfully keeps the dialog open with the
+                // Any result other than EH_NoError keeps the dialog open with the
                 // returned message, and the user can correct and retry.
-                if (ehRes != EHUpdateResult.EH_AddedSuccessfully)
+                if (ehRes != EHUpdateResult.EH_NoError)
                 {
                     // エラー表示
                     MessageBox.Show(this, msg, Resources.StrRes_AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

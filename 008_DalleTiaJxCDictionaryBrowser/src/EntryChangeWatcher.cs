@@ -125,6 +125,53 @@ namespace DalleTia.JxCDictionaryBrowser
 			fEntryHelper = entryHelper;
 		}
 		
+		/// <summary>
+		/// Attaches to the server's change notices, once; engine and udName name the dictionary
+		/// being watched, and the server reports the changes of the dictionaries it updates.
+		/// </summary>
+		public void StartWatching(object engine, string udName)
+		{
+			if (!fWatching)
+			{
+				fEntryHelper.DictionaryEntryChanged += fEntryHelper_DictionaryEntryChanged;
+				fWatching = true;
+			}
+		}
+
+		public void StopWatching()
+		{
+			if (fWatching)
+			{
+				fEntryHelper.DictionaryEntryChanged -= fEntryHelper_DictionaryEntryChanged;
+				fWatching = false;
+			}
+		}
+
+		/// <summary>
+		/// Attaches to the server's import notices (start, progress, done), once.
+		/// </summary>
+		public void StartImporting()
+		{
+			if (!fImporting)
+			{
+				fEntryHelper.StartImport += fEntryHelper_StartImport;
+				fEntryHelper.ProgressImport += fEntryHelper_ProgressImport;
+				fEntryHelper.DoneImport += fEntryHelper_DoneImport;
+				fImporting = true;
+			}
+		}
+
+		public void StopImporting()
+		{
+			if (fImporting)
+			{
+				fEntryHelper.StartImport -= fEntryHelper_StartImport;
+				fEntryHelper.ProgressImport -= fEntryHelper_ProgressImport;
+				fEntryHelper.DoneImport -= fEntryHelper_DoneImport;
+				fImporting = false;
+			}
+		}
+
 		private void fEntryHelper_DictionaryEntryChanged (
 			string dictName,
 			string strOldSource, string strOldSourcePlural, string strOldSourcePOS, string strOldSourcePattern, string strOldSourceGender,

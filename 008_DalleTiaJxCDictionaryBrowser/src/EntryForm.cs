@@ -466,8 +466,8 @@ namespace DalleTia.JxCDictionaryBrowser
             tbTrgSingular.MaxLength = c_MaxLength;
             tbTrgPlural.MaxLength = c_MaxLength;
 
-            gbSrcLang.Text = m_xlateHelper.GetUILanguageName(langs[0], UILANGUAGETYPE.UILANG_REGULAR, UILANGUAGESHORTCUT.UILANG_SHORTCUT_NO);
-            gbTrgLang.Text = m_xlateHelper.GetUILanguageName(langs[1], UILANGUAGETYPE.UILANG_REGULAR, UILANGUAGESHORTCUT.UILANG_SHORTCUT_NO);
+            gbSrcLang.Text = m_xlateHelper.GetUILanguageName(langs[0], UILANGUAGETYPE.UILANGUAGE_LANGUAGE_ONLY, UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
+            gbTrgLang.Text = m_xlateHelper.GetUILanguageName(langs[1], UILANGUAGETYPE.UILANGUAGE_LANGUAGE_ONLY, UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
 
             // The pair names are compared as exact strings. Any pair not listed falls through to
             // the general branch with base form, gender and inflection pattern.
@@ -741,7 +741,7 @@ namespace DalleTia.JxCDictionaryBrowser
 
                 string em;
                 EHUpdateResult res = m_formMDB.UpdateUDEntry(m_entry, checkEntry, out em);
-                if (res != EHUpdateResult.EHUR_SUCCESS)
+                if (res != EHUpdateResult.EH_NoError)
                 {
                     MessageBox.Show(this, em, Properties.Resources.StrRes_AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 

@@ -223,7 +223,7 @@ namespace DalleTia.JxCDictionaryBrowser
 
 			if (!string.IsNullOrEmpty(pair) == true)
 			{
-				m_uiPair  = helper.GetUILanguagePair(pair, SolviDex.UILANGUAGESHORTCUT.LANGUAGE_FULL_WORD);
+				m_uiPair  = helper.GetUILanguagePair(pair, SolviDex.UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
 				object oStyles = (System.Array)helper.GetPrefsNames(pair);				
 				m_styles = (System.Array)oStyles;
 				// The internal style array is passed in so the display names come back for those

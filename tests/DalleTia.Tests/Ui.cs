@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,7 +45,12 @@ namespace DalleTia.Tests
 
 		public static object Call(object owner, string name, params object[] args)
 		{
-			return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+			foreach (MethodInfo method in owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+			{
+				if (method.Name == name && method.GetParameters().Length == args.Length)
+					return method.Invoke(owner, args);
+			}
+			throw new ArgumentException(name);
 		}
 
 		/// <summary>
@@ -80,6 +86,75 @@ namespace DalleTia.Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+		}
+
+		/// <summary>
+		/// Runs open(), which shows modal dialogs, and answers them in order: each step waits
+		/// until the newest open form is of its type, then acts on it (after the current event).
+		/// Message boxes are steps too (type name MessageBoxForm); each message's text is added
+		/// to messages.
+		/// </summary>
+		public static void Script(Action open, params Step[] steps)
+		{
+			Queue<Step> queue = new Queue<Step>(steps);
+			Timer timer = new Timer();
+			timer.Interval = 150;
+			timer.Tick += delegate
+			{
+				Form top = null;
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Visible)
+						top = form;
+				}
+				if (queue.Count > 0 && top != null && queue.Peek().Matches(top))
+				{
+					Step step = queue.Dequeue();
+					top.BeginInvoke(new MethodInvoker(() => step.Act(top)));
+				}
+			};
+			timer.Start();
+			try
+			{
+				open();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			Assert.Empty(queue);
+		}
+
+		public class Step
+		{
+			public Func<Form, bool> Matches;
+			public Action<Form> Act;
+		}
+
+		public static Step On<T>(Action<T> act) where T : Form
+		{
+			return new Step { Matches = f => f is T, Act = f => act((T)f) };
+		}
+
+		/// <summary>Answers a message box, keeping its text.</summary>
+		public static Step Answer(DialogResult result, List<string> messages = null)
+		{
+			return new Step
+			{
+				Matches = f => f.GetType().Name == "MessageBoxForm",
+				Act = f =>
+				{
+					if (messages != null)
+						messages.Add(Get<string>(f, "msgbox_text"));
+					f.DialogResult = result;
+				}
+			};
+		}
+
+		public static void Click(Form form, string button)
+		{
+			Get<Button>(form, button).PerformClick();
 		}
 	}
 }
