@@ -175,7 +175,7 @@ namespace TMAClass
                         } else {
                             // s2.Contains can match a feature other than s2[0]. In that case the
                             // Replace chain leaves the original tag text in Code.
-                            Code += s2[0].Replace("名詞", "1").Replace("動詞", "2").Replace("形容詞", "3").Replace("感動詞", "5");
+                            Code += s2[0].Replace("感動詞", "5").Replace("名詞", "1").Replace("動詞", "2").Replace("形容詞", "3");
                             Word += s2[6] + ";";
                         }
                     }
@@ -307,7 +307,7 @@ namespace TMAClass
                         code += "4";
                         word += s2[6] + "#;";
                     } else {
-                        code += s2[0].Replace("名詞", "1").Replace("動詞", "2").Replace("形容詞", "3").Replace("感動詞", "5");
+                        code += s2[0].Replace("感動詞", "5").Replace("名詞", "1").Replace("動詞", "2").Replace("形容詞", "3");
                         word += s2[6] + ";";
                     }
                 }
@@ -438,7 +438,7 @@ namespace TMAClass
                             code += "4";
                             word += s2[6] + "#;";
                         } else {
-                            code += s2[0].Replace("名詞", "1").Replace("動詞", "2").Replace("形容詞", "3").Replace("感動詞", "5");
+                            code += s2[0].Replace("感動詞", "5").Replace("名詞", "1").Replace("動詞", "2").Replace("形容詞", "3");
                             word += s2[6] + ";";
                         }
                     }

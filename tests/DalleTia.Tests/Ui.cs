@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -16,6 +17,7 @@ namespace DalleTia.Tests
 		public static bool Until(Func<bool> condition, int milliseconds = 10000)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
+			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			while (!condition())
 			{
 				if (watch.ElapsedMilliseconds > milliseconds)
@@ -97,6 +99,8 @@ namespace DalleTia.Tests
 		public static void Script(Action open, params Step[] steps)
 		{
 			Queue<Step> queue = new Queue<Step>(steps);
+			Stopwatch watch = Stopwatch.StartNew();
+			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			Timer timer = new Timer();
 			timer.Interval = 150;
 			timer.Tick += delegate
@@ -107,7 +111,13 @@ namespace DalleTia.Tests
 					if (form.Visible)
 						top = form;
 				}
-				if (queue.Count > 0 && top != null && queue.Peek().Matches(top))
+				if (watch.ElapsedMilliseconds > 20000 && top != null && !before.Contains(top))
+				{
+					// A dialog no step answers: close it, so the test fails instead of hanging.
+					top.DialogResult = DialogResult.Cancel;
+					top.Close();
+				}
+				else if (queue.Count > 0 && top != null && queue.Peek().Matches(top))
 				{
 					Step step = queue.Dequeue();
 					top.BeginInvoke(new MethodInvoker(() => step.Act(top)));
