@@ -1,11 +1,11 @@
-using BelneDor.TextUtils;
+using DalleTia.StringUtils;
 using System.Windows.Forms;
 using SolviDex;
-using GuidanceLib;
-using BelneDor.StringUtils;
-using DalleTiaInterfaces;
-using TSAboutDialog;
-using LanguagePairMenus;
+using DalleTia.Guidance;
+using DalleTia.StringUtils;
+using DalleTia.Interfaces;
+using DalleTia.AboutDialog;
+using DalleTia.TSLanguagePairMenu;
 using FILTERLANGUAGESLib;
 
 namespace Panel.DictionaryBrowserLight
