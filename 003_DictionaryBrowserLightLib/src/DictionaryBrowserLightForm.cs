@@ -314,7 +314,7 @@ namespace DictionaryBrowserLightLib
 		{
 			m_installKenDic = fModuleInfo.IsInstalledKenDic();
 			this.menuKenkyusha.Visible = m_installKenDic;
-			if ( !m_installKenDic )
+			if ( !m_installKenDic && fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT )
 			{
 				this.menuKenkyusha.Checked = false;
 				this.menuTranslate.Checked = true;
@@ -639,7 +639,7 @@ namespace DictionaryBrowserLightLib
 				}
 				else
 				{
-					tsiPod.Enabled = ( iPodWatcher.iPodState == iPodState.iPodMountedWIN2000 || iPodWatcher.iPodState == iPodState.iPodMountedWIN98 );
+					tsiPod.Enabled = ( iPodWatcher.iPodState == iPodState.iPodReady || iPodWatcher.iPodState == iPodState.iPodTryAccess );
 				}
 			}
 		}
@@ -875,7 +875,8 @@ namespace DictionaryBrowserLightLib
 			sbHTML.Append( kEndHtml );
 
 			this.webResultView.DocumentText = sbHTML.ToString();
-			this.webResultView.Document.Click += Document_Click;
+			if ( this.webResultView.Document != null )
+				this.webResultView.Document.Click += Document_Click;
 		}
 
 		/// <summary>
@@ -972,7 +973,7 @@ namespace DictionaryBrowserLightLib
 
 		void iPodWatcher_iPodStatusChanged( object sender, EventArgs e )
 		{
-			this.tsiPod.Enabled = ( ( iPodWatcher.iPodState == iPodState.iPodMountedWIN2000 || iPodWatcher.iPodState == iPodState.iPodMountedWIN98 ) && ! ( fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE ) );
+			this.tsiPod.Enabled = ( ( iPodWatcher.iPodState == iPodState.iPodReady || iPodWatcher.iPodState == iPodState.iPodTryAccess ) && ! ( fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE ) );
 		}
 
 		private void tsiPod_Click( object sender, EventArgs e )

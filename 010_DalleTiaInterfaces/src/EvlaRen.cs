@@ -58,6 +58,22 @@ namespace DalleTia.Interfaces
 			fXlateHelper = xlator;
 		}
 
+		/// <summary>
+		/// The class registered for a ProgID, or null; a runtime without COM activation (Mono)
+		/// has none registered.
+		/// </summary>
+		private static Type GetTypeFromProgID(string progID)
+		{
+			try
+			{
+				return Type.GetTypeFromProgID(progID);
+			}
+			catch (NotImplementedException)
+			{
+				return null;
+			}
+		}
+
 		[DllImport("user32", EntryPoint = "SetForegroundWindow")]
 		private static extern int SetForegroundWindow(IntPtr hWnd);
 
@@ -185,7 +201,7 @@ namespace DalleTia.Interfaces
 		public bool IsInstalledSpeech()
 		{
 			// A registered ProgID counts as installed; nothing is created or started.
-			return Type.GetTypeFromProgID(kProgID_LVAgent) != null;
+			return GetTypeFromProgID(kProgID_LVAgent) != null;
 		}
 
 		public void SpeechTextCommand(string language, string text)
@@ -314,28 +330,28 @@ namespace DalleTia.Interfaces
 
 		public bool IsInstalledCxJ()
 		{
-			return Type.GetTypeFromProgID(kProgID_CxJDictionaryBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_CxJDictionaryBrowser) != null ? true : false;
 		}
 		#endregion
 
 		public bool IsInstalledMultiDB()
 		{
-			return Type.GetTypeFromProgID(kProgID_MultiDictionaryBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_MultiDictionaryBrowser) != null ? true : false;
 		}
 
 		public bool IsInstalledDB()
 		{
-			return Type.GetTypeFromProgID(kProgID_DictionaryBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_DictionaryBrowser) != null ? true : false;
 		}
 
 		public bool IsInstalledKenDic()
 		{
-			return Type.GetTypeFromProgID(kProgID_KenDicBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_KenDicBrowser) != null ? true : false;
 		}
 
 		public bool IsInstalledLVDictionary()
 		{
-			return Type.GetTypeFromProgID(kProgID_LVDictionary) != null ? true : false;
+			return GetTypeFromProgID(kProgID_LVDictionary) != null ? true : false;
 		}
 
 		public void LookupLVDictionary(string strText)
@@ -344,7 +360,7 @@ namespace DalleTia.Interfaces
 			{
 				// If the ProgID is not registered, oType is null and CreateInstance throws. The
 				// catch below then turns the lookup into a silent no-op.
-				Type oType = Type.GetTypeFromProgID(kProgID_LVDictionary);
+				Type oType = GetTypeFromProgID(kProgID_LVDictionary);
 				object xlator = Activator.CreateInstance(oType);
 
 				// Command 0 with the text to look up, passed late-bound because the viewer has no
@@ -384,11 +400,11 @@ namespace DalleTia.Interfaces
 			// toggles the bar.
 			if (bCreated)
 			{
-				oType = Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectUnloader);
+				oType = GetTypeFromProgID(kProgID_DesktopBand_BandObjectUnloader);
 			}
 			else
 			{
-				oType = Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
+				oType = GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
 			}
 
 			// Asks the shell to create the loader or unloader object in its own process by CLSID.
@@ -410,12 +426,12 @@ namespace DalleTia.Interfaces
 
 		public bool IsInstalledHotTrans()
 		{
-			return Type.GetTypeFromProgID(kProgID_HotTrans) != null ? true : false;
+			return GetTypeFromProgID(kProgID_HotTrans) != null ? true : false;
 		}
 
         public bool IsInstalledSearchTrans()
         {
-            return Type.GetTypeFromProgID(kProgID_SearchTranslator) != null ? true : false;
+            return GetTypeFromProgID(kProgID_SearchTranslator) != null ? true : false;
         }
 	}
 
