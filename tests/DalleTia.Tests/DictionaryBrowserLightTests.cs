@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,7 +20,7 @@ namespace DalleTia.Tests
 			Directory.CreateDirectory(Path.Combine(fQuickDic, "BinaryModules"));
 			File.WriteAllText(Path.Combine(fQuickDic, "BinaryModules", "EJSRCH32.DLL"), "");
 			Registry.LocalMachine.CreateSubKey(ProductInfo).SetValue("InstallFolder", fQuickDic);
-			fForm = Start();
+			fForm = Ui.Start<DictionaryBrowserLightForm>();
 		}
 
 		public void Dispose()
@@ -30,14 +29,6 @@ namespace DalleTia.Tests
 				fForm.Close();
 			Registry.LocalMachine.CreateSubKey(ProductInfo).DeleteValue("InstallFolder", false);
 			Directory.Delete(fQuickDic, true);
-		}
-
-		static DictionaryBrowserLightForm Start()
-		{
-			DictionaryBrowserLightForm form = new DictionaryBrowserLightForm();
-			form.Show();
-			Ui.Pump(100);
-			return form;
 		}
 
 		ToolStripComboBox Query { get { return Ui.Get<ToolStripComboBox>(fForm, "txSource"); } }
@@ -110,34 +101,26 @@ namespace DalleTia.Tests
 			Lookup("water");
 			Assert.Equal("English to Japanese", History.Last().LanguagePair);
 
-			fForm.Close();
-			fForm = Start();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal("Japanese to English", Ui.Get<string>(fForm, "fCurrentLanguagePair"));
 			Assert.Equal("Business", Ui.Get<string>(fForm, "fCurrentStyleName"));
 			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuQuick").Checked);
 
 			Choose("btSelectDictionary", i => i.Name == "menuTranslate");
-			fForm.Close();
-			fForm = Start();
+			fForm = Ui.Restart(fForm);
 			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuTranslate").Checked);
 		}
 
 		[Fact]
 		public void TheFontItemsReachTheFontSettings()
 		{
-			StringListener listener = new StringListener();
-			Trace.Listeners.Add(listener);
-			try
+			string text = Ui.Traced(() =>
 			{
 				Ui.Get<ToolStripMenuItem>(fForm, "btFontSettingLarge").PerformClick();
 				Ui.Get<ToolStripMenuItem>(fForm, "btFontSettingReset").PerformClick();
-			}
-			finally
-			{
-				Trace.Listeners.Remove(listener);
-			}
-			Assert.Contains("LaunchKoryaApplet\tK20CommonPreferencesEditor.Application\t1\t", listener.Text);
-			Assert.Contains("LaunchKoryaApplet\tK20CommonPreferencesEditor.Application\t-2\t", listener.Text);
+			});
+			Assert.Contains("LaunchKoryaApplet\tK20CommonPreferencesEditor.Application\t1\t", text);
+			Assert.Contains("LaunchKoryaApplet\tK20CommonPreferencesEditor.Application\t-2\t", text);
 		}
 
 		[Fact]

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using DalleTia.Interfaces;
 using Microsoft.Win32;
 using SolviDex;
@@ -11,19 +10,13 @@ namespace DalleTia.Tests
 		[Fact]
 		public void ModuleInfoLaunchReachesTheEngineWithProgIdAndText()
 		{
-			StringListener listener = new StringListener();
-			Trace.Listeners.Add(listener);
-			try
+			string text = Ui.Traced(() =>
 			{
 				new ModuleInfo(new XlateHelperClass()).LookupDBLight("apple", "English to Japanese", "General");
 				new ModuleInfo(new XlateHelperClass()).LookupEWDictionary("pear");
-			}
-			finally
-			{
-				Trace.Listeners.Remove(listener);
-			}
-			Assert.Contains("LaunchKoryaAppletEx\tK20DictionaryBrowserLight.Application\t0\tapple\tEnglish to Japanese\tGeneral", listener.Text);
-			Assert.Contains("LaunchKoryaApplet\tK20EWDictionaryBrowserExe.Application\t0\tpear\t", listener.Text);
+			});
+			Assert.Contains("LaunchKoryaAppletEx\tK20DictionaryBrowserLight.Application\t0\tapple\tEnglish to Japanese\tGeneral", text);
+			Assert.Contains("LaunchKoryaApplet\tK20EWDictionaryBrowserExe.Application\t0\tpear\t", text);
 		}
 
 		[Fact]

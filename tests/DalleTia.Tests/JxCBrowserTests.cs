@@ -28,7 +28,7 @@ namespace DalleTia.Tests
 		{
 			Environment.SetEnvironmentVariable("USER_DICTIONARY_DIR", fFolder);
 			Registry.CurrentUser.DeleteSubKeyTree(@"Software\DalleTia_Corp\KoryaV20\JxCDictionaryBrowser", false);
-			fForm = Start();
+			fForm = Ui.Start<JxCDBForm>();
 		}
 
 		public void Dispose()
@@ -38,21 +38,6 @@ namespace DalleTia.Tests
 			Environment.SetEnvironmentVariable("USER_DICTIONARY_DIR", null);
 			if (Directory.Exists(fFolder))
 				Directory.Delete(fFolder, true);
-		}
-
-		static JxCDBForm Start()
-		{
-			JxCDBForm form = new JxCDBForm();
-			form.Show();
-			Ui.Pump(100);
-			return form;
-		}
-
-		void Restart()
-		{
-			fForm.Close();
-			Assert.True(fForm.IsDisposed);
-			fForm = Start();
 		}
 
 		DataGridView Grid { get { return Ui.Get<DataGridView>(fForm, "dataGridViewMDB"); } }
@@ -135,7 +120,7 @@ namespace DalleTia.Tests
 			// The stop button, pressed while the first entry's progress is shown.
 			Ui.Get<DictionaryEntryHelperClass>(fForm, "m_entryHelper").ProgressImport += n => Ui.Get<ToolStripItem>(fForm, "toolStripStopButton").PerformClick();
 			Import(ThreeEntries);
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal(new[] { "水" }, Sources());
 		}
 
@@ -150,7 +135,7 @@ namespace DalleTia.Tests
 			Assert.Equal("話", Cell("话", "uiTargetNounColumn"));
 			Assert.Equal("話す; しゃべる", Cell("话", "uiTargetVerbColumn"));
 
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal("話す; しゃべる", Cell("话", "uiTargetVerbColumn"));
 		}
 
@@ -181,7 +166,7 @@ namespace DalleTia.Tests
 			Assert.Equal("", Cell("爱", "uiTargetNounColumn"));
 			Assert.Equal("愛する; 好む", Cell("爱", "uiTargetVerbColumn"));
 
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal("", Cell("爱", "uiTargetNounColumn"));
 		}
 
@@ -203,7 +188,7 @@ namespace DalleTia.Tests
 			Ui.Get<ToolStripMenuItem>(fForm, "miSelectAll").PerformClick();
 			Assert.Single(Grid.SelectedRows);
 			Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miDeleteEntry").PerformClick(), Ui.Answer(DialogResult.Yes));
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Empty(Sources());
 		}
 
@@ -222,7 +207,7 @@ namespace DalleTia.Tests
 			MemoryStream exported = new MemoryStream();
 			Ui.Call(fForm, "ExportUD", exported);
 			Ui.Call(fForm, "DeleteUDEntry", null, null);
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Empty(Sources());
 
 			Import(Encoding.UTF8.GetString(exported.ToArray()));
@@ -245,7 +230,7 @@ namespace DalleTia.Tests
 			styles.DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "Business").PerformClick();
 			Assert.Equal("Business", fForm.TransStyle);
 
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal("Japanese to ChineseT", fForm.LangPair);
 			Assert.Equal("Business", fForm.TransStyle);
 			Ui.Get<ToolStripDropDownButton>(fForm, "btLanguagePair").DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "ChineseS to Japanese").PerformClick();

@@ -44,7 +44,7 @@ namespace DalleTia.Tests
 			Registry.CurrentUser.DeleteSubKeyTree(@"Software\DalleTia_Corp\KoryaV20\MultiTMAEditor", false);
 			Store("JKTranslation", "_KoryaUser.lpmjk");
 			Store("JCsTranslation", "_KoryaUser.lpmjcs");
-			fForm = Start();
+			fForm = Ui.Start<MultiDBForm>();
 		}
 
 		public void Dispose()
@@ -52,21 +52,6 @@ namespace DalleTia.Tests
 			if (!fForm.IsDisposed)
 				fForm.Close();
 			Directory.Delete(fRoot, true);
-		}
-
-		static MultiDBForm Start()
-		{
-			MultiDBForm form = new MultiDBForm();
-			form.Show();
-			Ui.Pump(100);
-			return form;
-		}
-
-		void Restart()
-		{
-			fForm.Close();
-			Assert.True(fForm.IsDisposed);
-			fForm = Start();
 		}
 
 		DataGridView Grid { get { return Ui.Get<DataGridView>(fForm, "dataGridViewMDB"); } }
@@ -96,7 +81,7 @@ namespace DalleTia.Tests
 			Assert.Equal(new[] { "こんにちは", "本を3冊買う" }, Rows().Select(r => r[0]));
 			Assert.Equal("1 / 2", Ui.Get<ToolStripStatusLabel>(fForm, "toolStripStatusLabel").Text);
 
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal("Japanese to Korean", Ui.Get<string>(fForm, "m_langPair"));
 			Assert.Equal(new[] { "안녕하세요", "책을 3권 사다" }, Rows().Select(r => r[1]));
 		}
@@ -109,7 +94,7 @@ namespace DalleTia.Tests
 			Add("こんにちは", "안녕", Ui.Answer(DialogResult.OK, fMessages), Ui.On<EntryForm>(f => Ui.Click(f, "btCancel")));
 			Assert.Single(fMessages);
 			Assert.Single(Rows());
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal("안녕하세요", Rows().Single()[1]);
 		}
 
@@ -130,7 +115,7 @@ namespace DalleTia.Tests
 			Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miDeleteEntry").PerformClick(), Ui.Answer(DialogResult.Yes, fMessages));
 			Assert.Equal("選択された 1 件の例文を削除しますか？", fMessages.Single());
 
-			Restart();
+			fForm = Ui.Restart(fForm);
 			Assert.Equal(new[] { new[] { "こんにちは", "안녕" } }, Rows());
 		}
 

@@ -18,7 +18,7 @@ namespace DalleTia.Tests
 			Registry.CurrentUser.DeleteSubKeyTree(@"Software\DalleTia_Corp\KoryaV19\ChinesePinyinSpeaker", false);
 			Environment.SetEnvironmentVariable("SPEECH_WAV_FILE", fWav);
 			File.Delete(fWav);
-			fForm = Start();
+			fForm = Ui.Start<ChinesePinyinSpeakerForm>();
 		}
 
 		public void Dispose()
@@ -26,14 +26,6 @@ namespace DalleTia.Tests
 			if (!fForm.IsDisposed)
 				fForm.Close();
 			Environment.SetEnvironmentVariable("SPEECH_WAV_FILE", null);
-		}
-
-		static ChinesePinyinSpeakerForm Start()
-		{
-			ChinesePinyinSpeakerForm form = new ChinesePinyinSpeakerForm();
-			form.Show();
-			Ui.Pump(100);
-			return form;
 		}
 
 		TextBox Box(string name)
@@ -82,17 +74,17 @@ namespace DalleTia.Tests
 		public void SettingsAreUsedByTheNextReadingAndKeptAfterARestart()
 		{
 			long normal = Speak("中文");
-			Ui.WithDialog<SettingForm>(() => Ui.Get<Button>(fForm, "btSettingSpeech").PerformClick(), dialog =>
+			Ui.Script(() => Ui.Get<Button>(fForm, "btSettingSpeech").PerformClick(), Ui.On<SettingForm>(dialog =>
 			{
 				Ui.Get<TrackBar>(dialog, "tkRate").Value = 10;
 				Ui.Get<TrackBar>(dialog, "tkVolume").Value = 80;
-				Ui.Get<Button>(dialog, "btOk").PerformClick();
-			}, DialogResult.OK);
+				Ui.Click(dialog, "btOk");
+			}));
 			Assert.True(Speak("中文") < normal * 2 / 3);
 
 			fForm.SetCommandParam(0, "", "", "");
 			Assert.True(Ui.Until(() => fForm.IsDisposed));
-			fForm = Start();
+			fForm = Ui.Start<ChinesePinyinSpeakerForm>();
 			Assert.Equal(10, Ui.Get<int>(fForm, "m_rate"));
 			Assert.Equal(80, Ui.Get<int>(fForm, "m_volume"));
 		}

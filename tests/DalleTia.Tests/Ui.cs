@@ -55,39 +55,37 @@ namespace DalleTia.Tests
 			throw new ArgumentException(name);
 		}
 
-		/// <summary>
-		/// Runs the action while the next modal dialog of type T is open, then closes it with the
-		/// given result; returns after open() has returned.
-		/// </summary>
-		public static void WithDialog<T>(Action open, Action<T> act, DialogResult result) where T : Form
+		/// <summary>Makes and shows a program's main form, as its Program.cs does.</summary>
+		public static T Start<T>() where T : Form, new()
 		{
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms)
-				{
-					T dialog = form as T;
-					if (dialog != null && dialog.Visible)
-					{
-						timer.Stop();
-						if (act != null)
-							act(dialog);
-						dialog.DialogResult = result;
-						return;
-					}
-				}
-			};
-			timer.Start();
+			T form = new T();
+			form.Show();
+			Pump(100);
+			return form;
+		}
+
+		/// <summary>Closes the form, which keeps its settings, and starts it again.</summary>
+		public static T Restart<T>(T form) where T : Form, new()
+		{
+			form.Close();
+			Assert.True(form.IsDisposed);
+			return Start<T>();
+		}
+
+		/// <summary>What the action writes to Trace.</summary>
+		public static string Traced(Action action)
+		{
+			StringListener listener = new StringListener();
+			Trace.Listeners.Add(listener);
 			try
 			{
-				open();
+				action();
 			}
 			finally
 			{
-				timer.Stop();
-				timer.Dispose();
+				Trace.Listeners.Remove(listener);
 			}
+			return listener.Text;
 		}
 
 		/// <summary>
