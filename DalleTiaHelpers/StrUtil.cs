@@ -55,7 +55,7 @@ namespace DalleTia.StringUtils
 				return;
 			int start = textBox.SelectionStart;
 			textBox.Text = Replace(text, chars, replacement);
-			textBox.SelectionStart = Math.Min(start + (textBox.Text.Length - text.Length), textBox.Text.Length);
+			textBox.SelectionStart = Math.Max(0, Math.Min(start + (textBox.Text.Length - text.Length), textBox.Text.Length));
 		}
 
 		/// <summary>
@@ -68,7 +68,7 @@ namespace DalleTia.StringUtils
 				return;
 			int start = comboBox.SelectionStart;
 			comboBox.Text = Replace(text, chars, replacement);
-			comboBox.SelectionStart = Math.Min(start + (comboBox.Text.Length - text.Length), comboBox.Text.Length);
+			comboBox.SelectionStart = Math.Max(0, Math.Min(start + (comboBox.Text.Length - text.Length), comboBox.Text.Length));
 		}
 
 		static string Replace(string text, char[] chars, string replacement)
