@@ -713,9 +713,10 @@ namespace DalleTia.JxCDictionaryBrowser
 
         bool SetColumnVisible(String name, bool visible)
         {
-            // DataGridViewElementStates.None counts every column, hidden ones included. Returns
-            // false when no column has the name.
-            int cColumns = dataGridViewMDB.Columns.GetColumnCount(DataGridViewElementStates.None);
+            // Every column is searched, hidden ones included (Mono's GetColumnCount with
+            // DataGridViewElementStates.None counts none of them). Returns false when no column
+            // has the name.
+            int cColumns = dataGridViewMDB.Columns.Count;
             for (int iColumn = 0; iColumn < cColumns; iColumn++)
             {
                 DataGridViewColumn column = dataGridViewMDB.Columns[iColumn];

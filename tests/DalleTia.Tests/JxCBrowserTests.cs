@@ -225,6 +225,7 @@ namespace DalleTia.Tests
 			Assert.Equal("Japanese to ChineseT", fForm.LangPair);
 			Assert.Empty(Sources());
 			Assert.True(Grid.Columns["uiTargetNominalAdjectiveColumn"].Visible);
+			Assert.False(Grid.Columns["uiTargetColumn"].Visible);
 
 			ToolStripDropDownButton styles = Ui.Get<ToolStripDropDownButton>(fForm, "btTranslateStyle");
 			styles.DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "Business").PerformClick();
@@ -235,6 +236,7 @@ namespace DalleTia.Tests
 			Assert.Equal("Business", fForm.TransStyle);
 			Ui.Get<ToolStripDropDownButton>(fForm, "btLanguagePair").DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "ChineseS to Japanese").PerformClick();
 			Assert.Equal(3, Sources().Length);
+			Assert.False(Grid.Columns["uiTargetNominalAdjectiveColumn"].Visible);
 		}
 
 		[Fact]
