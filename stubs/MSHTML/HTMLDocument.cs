@@ -240,9 +240,10 @@ namespace mshtml
 		IHTMLWindow2 contentWindow { get; }
 	}
 
-	public class HTMLFrameElementClass : IHTMLFrameBase
+	/// <summary>A frame element: its name and the window it shows.</summary>
+	public abstract class HTMLFrameBase : IHTMLFrameBase
 	{
-		internal HTMLFrameElementClass(string name, IHTMLWindow2 window)
+		internal HTMLFrameBase(string name, IHTMLWindow2 window)
 		{
 			this.name = name;
 			contentWindow = window;
@@ -252,15 +253,17 @@ namespace mshtml
 		public IHTMLWindow2 contentWindow { get; private set; }
 	}
 
-	public class HTMLIFrameClass : IHTMLFrameBase
+	public class HTMLFrameElementClass : HTMLFrameBase
 	{
-		internal HTMLIFrameClass(string name, IHTMLWindow2 window)
+		internal HTMLFrameElementClass(string name, IHTMLWindow2 window) : base(name, window)
 		{
-			this.name = name;
-			contentWindow = window;
 		}
+	}
 
-		public string name { get; private set; }
-		public IHTMLWindow2 contentWindow { get; private set; }
+	public class HTMLIFrameClass : HTMLFrameBase
+	{
+		internal HTMLIFrameClass(string name, IHTMLWindow2 window) : base(name, window)
+		{
+		}
 	}
 }
