@@ -314,7 +314,7 @@ namespace DictionaryBrowserLightLib
 		{
 			m_installKenDic = fModuleInfo.IsInstalledKenDic();
 			this.menuKenkyusha.Visible = m_installKenDic;
-			if ( !m_installKenDic && fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT )
+			if ( !m_installKenDic )
 			{
 				this.menuKenkyusha.Checked = false;
 				this.menuTranslate.Checked = true;
@@ -801,7 +801,10 @@ namespace DictionaryBrowserLightLib
 
 			fLookupDatas.Add( data );
 			// MoveLast raises CurrentItemChanged, and that handler is what renders the entry;
-			// GoLookup never calls SetWebView itself.
+			// GoLookup never calls SetWebView itself. Mono raises none for the first item of an
+			// empty list, where MoveLast does not move either, so that one is rendered here.
+			if ( fLookupDatas.Count == 1 )
+				bindingSourceLookupData_CurrentItemChanged( this, EventArgs.Empty );
 			this.bindingSourceLookupData.MoveLast();
 		}
 
@@ -809,12 +812,12 @@ namespace DictionaryBrowserLightLib
 
 		#region Webview
 		/// <summary>
-		/// ResetCurrentItem re-raises CurrentItemChanged, so the current entry is rebuilt with the
-		/// new font settings without a new lookup.
+		/// The current entry is rebuilt with the new font settings without a new lookup (Mono's
+		/// ResetCurrentItem raises no CurrentItemChanged, so its handler is called directly).
 		/// </summary>
 		void fontWatcher_RegistryChanged( object sender, EventArgs e )
 		{
-			this.bindingSourceLookupData.ResetCurrentItem();
+			bindingSourceLookupData_CurrentItemChanged( sender, e );
 		}
 
 		/// <summary>

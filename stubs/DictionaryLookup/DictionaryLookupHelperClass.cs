@@ -1,9 +1,13 @@
 // Stand-in for the suite's dictionary lookup server (DBLHELPERLib.DictionaryLookupHelperClass),
-// which cannot be had on this platform. It looks a word up in a small word list of its own: the
-// printed English-Japanese dictionary, the quick dictionary (English and Japanese both ways), and
-// the translation dictionary of each language pair; a found entry comes back as HTML.
+// which cannot be had on this platform. It looks a word up in Debian's FreeDict dictionaries
+// (packages dict-freedict-eng-jpn and dict-freedict-jpn-eng, in dictd's format under
+// /usr/share/dictd): English to Japanese from freedict-eng-jpn, Japanese to English from
+// freedict-jpn-eng; the printed dictionary uses eng-jpn, and the quick dictionary picks one of the
+// two by the query. A pair with no such dictionary finds nothing. A found entry comes back as HTML.
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
 
 namespace DBLHELPERLib
 {
@@ -22,30 +26,8 @@ namespace DBLHELPERLib
 
 	public class DictionaryLookupHelperClass
 	{
-		// pair: { word, part of speech, translations }
-		static readonly Dictionary<string, string[][]> kWords = new Dictionary<string, string[][]>
-		{
-			{ "English to Japanese", new[] {
-				new[] { "apple", "名詞", "りんご" }, new[] { "book", "名詞", "本" }, new[] { "dog", "名詞", "犬" },
-				new[] { "cat", "名詞", "猫" }, new[] { "water", "名詞", "水" }, new[] { "read", "動詞", "読む" } } },
-			{ "Japanese to English", new[] {
-				new[] { "りんご", "名詞", "apple" }, new[] { "本", "名詞", "book" }, new[] { "犬", "名詞", "dog" },
-				new[] { "猫", "名詞", "cat" }, new[] { "水", "名詞", "water" }, new[] { "読む", "動詞", "read" } } },
-			{ "Japanese to Korean", new[] { new[] { "本", "名詞", "책" }, new[] { "水", "名詞", "물" } } },
-			{ "Korean to Japanese", new[] { new[] { "책", "名詞", "本" }, new[] { "물", "名詞", "水" } } },
-			{ "Japanese to ChineseS", new[] { new[] { "本", "名詞", "书" }, new[] { "水", "名詞", "水" } } },
-			{ "ChineseS to Japanese", new[] { new[] { "书", "名詞", "本" }, new[] { "水", "名詞", "水" } } },
-			{ "Japanese to ChineseT", new[] { new[] { "本", "名詞", "書" }, new[] { "水", "名詞", "水" } } },
-			{ "ChineseT to Japanese", new[] { new[] { "書", "名詞", "本" }, new[] { "水", "名詞", "水" } } },
-		};
-
-		// The printed English-Japanese dictionary: { word, entry }
-		static readonly string[][] kKenkyusha = new[]
-		{
-			new[] { "apple", "【名】 りんご; りんごの木" },
-			new[] { "book", "【名】 本, 書物 【動】 予約する" },
-			new[] { "dog", "【名】 犬" },
-		};
+		const string kDictionaryFolder = "/usr/share/dictd";
+		const string kBase64 = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/";
 
 		/// <summary>
 		/// Looks the query up; the pair of the dictionary that answered comes back in resultPair.
@@ -59,35 +41,65 @@ namespace DBLHELPERLib
 				return DBLLookupResult.kLookupDictionaryNotFound;
 
 			if (dictionary == DBLLookupDictionary.kDictionaryKenkyusha)
-			{
 				resultPair = "English to Japanese";
-				foreach (string[] entry in kKenkyusha)
-				{
-					if (string.Equals(entry[0], word, StringComparison.OrdinalIgnoreCase))
-					{
-						html = Source(entry[0]) + "<br>\r\n<span class=\"classTarget\">" + Escape(entry[1]) + "</span>";
-						return DBLLookupResult.kLookupDictionaryOK;
-					}
-				}
-				return DBLLookupResult.kLookupDictionaryNotFound;
-			}
-
-			if (dictionary == DBLLookupDictionary.kDictionaryQuickWord)
+			else if (dictionary == DBLLookupDictionary.kDictionaryQuickWord)
 				resultPair = word[0] < 0x80 ? "English to Japanese" : "Japanese to English";
 
-			string[][] words;
-			if (resultPair == null || !kWords.TryGetValue(resultPair, out words))
+			string name = resultPair == "English to Japanese" ? "freedict-eng-jpn"
+				: resultPair == "Japanese to English" ? "freedict-jpn-eng" : null;
+			if (name == null || !File.Exists(Path.Combine(kDictionaryFolder, name + ".index")))
 				return DBLLookupResult.kLookupDictionaryNotFound;
-			foreach (string[] entry in words)
+
+			StringBuilder sb = new StringBuilder();
+			foreach (string line in File.ReadLines(Path.Combine(kDictionaryFolder, name + ".index")))
 			{
-				if (string.Equals(entry[0], word, StringComparison.OrdinalIgnoreCase))
+				string[] fields = line.Split('\t');
+				if (fields.Length == 3 && string.Equals(fields[0], word, StringComparison.OrdinalIgnoreCase))
 				{
-					html = Source(entry[0]) + " <span class=\"classUILang\">" + entry[1] + "</span><br>\r\n"
-						+ "<span class=\"classTarget\"><a name=\"LookupRevTerm\">" + Escape(entry[2]) + "</a></span>";
-					return DBLLookupResult.kLookupDictionaryOK;
+					sb.Append(sb.Length == 0 ? Source(word) : "<hr>");
+					sb.Append("<br>\r\n<span class=\"classTarget\">");
+					sb.Append(Escape(ReadEntry(Path.Combine(kDictionaryFolder, name + ".dict.dz"), FromBase64(fields[1]), (int)FromBase64(fields[2]))).Replace("\n", "<br>\r\n"));
+					sb.Append("</span>");
 				}
 			}
-			return DBLLookupResult.kLookupDictionaryNotFound;
+			if (sb.Length == 0)
+				return DBLLookupResult.kLookupDictionaryNotFound;
+			html = sb.ToString();
+			return DBLLookupResult.kLookupDictionaryOK;
+		}
+
+		/// <summary>
+		/// An index number: base64 digits, most significant first.
+		/// </summary>
+		static long FromBase64(string digits)
+		{
+			long value = 0;
+			foreach (char c in digits)
+				value = value * 64 + kBase64.IndexOf(c);
+			return value;
+		}
+
+		/// <summary>
+		/// The entry is length bytes of the dictionary's text from offset; the .dict.dz is gzip.
+		/// </summary>
+		static string ReadEntry(string path, long offset, int length)
+		{
+			using (GZipStream gz = new GZipStream(File.OpenRead(path), CompressionMode.Decompress))
+			{
+				byte[] buffer = new byte[Math.Max(length, 65536)];
+				while (offset > 0)
+				{
+					int read = gz.Read(buffer, 0, (int)Math.Min(offset, buffer.Length));
+					if (read <= 0)
+						return string.Empty;
+					offset -= read;
+				}
+				int got = 0;
+				int n;
+				while (got < length && (n = gz.Read(buffer, got, length - got)) > 0)
+					got += n;
+				return Encoding.UTF8.GetString(buffer, 0, got);
+			}
 		}
 
 		static string Escape(string text)

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DictionaryBrowserLightLib;
 using Microsoft.Win32;
@@ -49,19 +53,39 @@ namespace DalleTia.Tests
 		[Fact]
 		public void ALookupOfAKnownWordIsShownAndKept()
 		{
+			List<string> pages = RenderedPages.Attach(Ui.Get<WebBrowser>(fForm, "webResultView"));
 			Choose("btLanguagePair", i => (string)i.Tag == "English to Japanese");
 			Lookup("apple");
 			Assert.False(NotFound);
 			Assert.Equal("apple", History.Single().QueryText);
-			Assert.Contains("りんご", History.Single().ResultHtml);
+			Assert.Contains("りんご", Assert.Single(pages));
 			Assert.Contains("apple", Query.Items.Cast<string>());
+
+			Lookup("book");
+			Assert.Equal(2, pages.Count);
+			Assert.Contains("書籍", pages[1]);
+		}
+
+		[Fact]
+		public void AChangeOfTheFontsKeyRendersTheCurrentEntryAgain()
+		{
+			List<string> pages = RenderedPages.Attach(Ui.Get<WebBrowser>(fForm, "webResultView"));
+			Choose("btLanguagePair", i => (string)i.Tag == "English to Japanese");
+			Lookup("dog");
+			using (RegistryKey fonts = Registry.CurrentUser.CreateSubKey(@"Software\DalleTia_Corp\KoryaV20\CommonPreferences\Fonts"))
+			{
+				fonts.SetValue("Changed", Guid.NewGuid().ToString());
+				Assert.True(Ui.Until(() => pages.Count == 2, 3000));
+				fonts.DeleteValue("Changed");
+			}
+			Assert.Contains("犬", pages[1]);
 		}
 
 		[Fact]
 		public void AnUnknownWordShowsNotFound()
 		{
 			Choose("btLanguagePair", i => (string)i.Tag == "English to Japanese");
-			Lookup("zebra");
+			Lookup("qzxvk");
 			Assert.True(NotFound);
 			Assert.Empty(History);
 		}
@@ -101,14 +125,12 @@ namespace DalleTia.Tests
 			Lookup("water");
 			Assert.Equal("English to Japanese", History.Last().LanguagePair);
 
+			// With no printed dictionary installed, the program starts on the translation dictionary.
 			fForm = Ui.Restart(fForm);
 			Assert.Equal("Japanese to English", Ui.Get<string>(fForm, "fCurrentLanguagePair"));
 			Assert.Equal("Business", Ui.Get<string>(fForm, "fCurrentStyleName"));
-			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuQuick").Checked);
-
-			Choose("btSelectDictionary", i => i.Name == "menuTranslate");
-			fForm = Ui.Restart(fForm);
 			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuTranslate").Checked);
+			Assert.False(Ui.Get<ToolStripMenuItem>(fForm, "menuQuick").Checked);
 		}
 
 		[Fact]
@@ -146,6 +168,39 @@ namespace DalleTia.Tests
 			fForm.SetCommandParam(0, "dog", "English to Japanese", "");
 			Assert.Equal("dog", History.Last().QueryText);
 			Assert.Contains("犬", History.Last().ResultHtml);
+		}
+	}
+
+	/// <summary>
+	/// Mono's WebBrowser has no engine here; this takes the place of its host and keeps each page
+	/// that the form hands it (the HTML set as DocumentText).
+	/// </summary>
+	class RenderedPages : RealProxy
+	{
+		readonly List<string> fPages;
+
+		RenderedPages(Type type, List<string> pages) : base(type)
+		{
+			fPages = pages;
+		}
+
+		public static List<string> Attach(WebBrowser view)
+		{
+			List<string> pages = new List<string>();
+			FieldInfo host = typeof(WebBrowserBase).GetField("webHost", BindingFlags.Instance | BindingFlags.NonPublic);
+			host.SetValue(view, new RenderedPages(host.FieldType, pages).GetTransparentProxy());
+			return pages;
+		}
+
+		public override IMessage Invoke(IMessage message)
+		{
+			IMethodCallMessage call = (IMethodCallMessage)message;
+			if (call.MethodName == "set_OuterHTML")
+				fPages.Add((string)call.Args[0]);
+			Type type = ((MethodInfo)call.MethodBase).ReturnType;
+			object result = type.IsInterface ? new RenderedPages(type, fPages).GetTransparentProxy()
+				: type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+			return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
 		}
 	}
 }
