@@ -129,6 +129,9 @@ namespace DalleTia.JxCDictionaryBrowser
         public JxCDBForm()
         {
             InitializeComponent();
+            // Mono sizes an auto-sized top panel to one row, which hides the toolbar under the
+            // content panel; not auto-sized, the panel takes the height of its two rows.
+            toolStripContainer.TopToolStripPanel.AutoSize = false;
 
             // Both arrays are read by the same index, so internal and displayed part-of-speech
             // names must stay in the same order.

@@ -34,8 +34,9 @@ namespace SolviDex
 			new PairInfo("Korean to ChineseS", true, "KCsUserDictionary"),
 		};
 
-		static readonly string[] kStyles = new string[] { "General", "Business", "Technical" };
-		static readonly string[] kUIStyles = new string[] { "標準", "ビジネス", "技術" };
+		// "" is the standard style, the one the programs fall back to.
+		static readonly string[] kStyles = new string[] { "", "Business", "Technical" };
+		static readonly string[] kUIStyles = new string[] { "一般", "ビジネス", "技術" };
 
 		static readonly Dictionary<string, string[]> kLanguages = new Dictionary<string, string[]>
 		{

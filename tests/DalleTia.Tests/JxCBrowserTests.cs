@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -237,6 +238,25 @@ namespace DalleTia.Tests
 			Ui.Get<ToolStripDropDownButton>(fForm, "btLanguagePair").DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "ChineseS to Japanese").PerformClick();
 			Assert.Equal(3, Sources().Length);
 			Assert.False(Grid.Columns["uiTargetNominalAdjectiveColumn"].Visible);
+		}
+
+		[Fact]
+		public void TheToolbarShowsBelowTheMenuWithTheDefaultStyleChecked()
+		{
+			Rectangle menu = Screen(Ui.Get<MenuStrip>(fForm, "menuStripMDB"));
+			Rectangle toolbar = Screen(Ui.Get<ToolStrip>(fForm, "toolStripMDB"));
+			Assert.True(fForm.RectangleToScreen(fForm.ClientRectangle).Contains(toolbar));
+			Assert.True(toolbar.Top >= menu.Bottom);
+			Assert.True(Screen(Ui.Get<ToolStripContainer>(fForm, "toolStripContainer").ContentPanel).Top >= toolbar.Bottom);
+
+			ToolStripDropDownButton styles = Ui.Get<ToolStripDropDownButton>(fForm, "btTranslateStyle");
+			Assert.Equal("", (string)styles.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Checked).Tag);
+			Assert.Equal("一般", styles.Text);
+		}
+
+		static Rectangle Screen(Control control)
+		{
+			return control.RectangleToScreen(control.ClientRectangle);
 		}
 
 		[Fact]
