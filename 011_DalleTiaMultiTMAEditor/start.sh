@@ -1,14 +1,14 @@
 #!/bin/sh
-# Starts the example-sentence editor (011) under Mono and Xvfb. On first run it makes the store
-# that MultiDBForm.GetTMAPath looks for: the registry values it reads (the store folder's name
-# under HKEY_LOCAL_MACHINE, its root, $TMA_ROOT or the home folder, under HKEY_CURRENT_USER),
-# then one SQLite file per language pair with the schema that 012_TMAClass/t_phrase.sql holds.
+# Starts the example-sentence editor (011) under Mono and Xvfb. Each run it sets the registry
+# values that MultiDBForm.GetTMAPath reads (the store folder's name under HKEY_LOCAL_MACHINE, its
+# root, $TMA_ROOT or the home folder, under HKEY_CURRENT_USER); on first run it makes the store
+# there: one SQLite file per language pair with the schema that 012_TMAClass/t_phrase.sql holds.
 set -e
 bin="$(cd "$(dirname "$0")" && pwd)/bin/Debug/net48"
 root="${TMA_ROOT:-$HOME}"
 key='Software\DalleTia_Corp\KoryaV20\ProductInfo'
+csharp -e "Microsoft.Win32.Registry.SetValue(@\"HKEY_LOCAL_MACHINE\\$key\", \"UserPathRoot\", \"DalleTia\"); Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\$key\", \"UserPathRoot\", \"$root\");"
 if [ ! -d "$root/DalleTia" ]; then
-    csharp -e "Microsoft.Win32.Registry.SetValue(@\"HKEY_LOCAL_MACHINE\\$key\", \"UserPathRoot\", \"DalleTia\"); Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\$key\", \"UserPathRoot\", \"$root\");"
     for store in JKTranslation/TMA/_KoryaUser.lpmjk KJTranslation/TMA/_KoryaUser.lpmkj \
                  JCsTranslation/TMA/_KoryaUser.lpmjcs CsJTranslation/TMA/_KoryaUser.lpmcsj \
                  JCtTranslation/TMA/_KoryaUser.lpmjct CtJTranslation/TMA/_KoryaUser.lpmctj; do

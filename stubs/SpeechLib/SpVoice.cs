@@ -1,6 +1,7 @@
 // Stand-in for the speech API's COM voice (SpeechLib.SpVoiceClass), which cannot be had on this
-// platform. It speaks through Debian's espeak-ng with the Mandarin voice (cmn), asynchronously,
-// taking the rate and volume from the SAPI XML it is given. With the environment variable
+// platform. It speaks through Debian's espeak-ng with the Mandarin voice cmn-latn-pinyin, which
+// reads Chinese characters as Mandarin, asynchronously, taking the rate and volume from the SAPI
+// XML it is given. With the environment variable
 // SPEECH_WAV_FILE set, espeak-ng writes the speech to that WAV file instead of the sound card.
 using System;
 using System.Diagnostics;
@@ -49,7 +50,7 @@ namespace SpeechLib
 			ProcessStartInfo info = new ProcessStartInfo("espeak-ng");
 			// espeak-ng's normal speed is 175 words a minute; SAPI's rates run from a third of
 			// normal (-10) to three times normal (10).
-			info.Arguments = string.Format("-v cmn -s {0} -a {1}",
+			info.Arguments = string.Format("-v cmn-latn-pinyin -s {0} -a {1}",
 				(int)(175 * Math.Pow(3, Math.Max(-10, Math.Min(10, rate)) / 10.0)), Math.Max(0, Math.Min(100, volume)));
 			string wav = Environment.GetEnvironmentVariable("SPEECH_WAV_FILE");
 			if (!string.IsNullOrEmpty(wav))

@@ -37,6 +37,10 @@ namespace DalleTia.Tests
 			return path;
 		}
 
+		// The registry values of the README's start, put back when the test ends.
+		readonly object fMachineRoot = Registry.LocalMachine.CreateSubKey(Key).GetValue("UserPathRoot");
+		readonly object fUserRoot = Registry.CurrentUser.CreateSubKey(Key).GetValue("UserPathRoot");
+
 		public MultiTMAEditorTests()
 		{
 			Registry.LocalMachine.CreateSubKey(Key).SetValue("UserPathRoot", "DalleTia");
@@ -52,6 +56,19 @@ namespace DalleTia.Tests
 			if (!fForm.IsDisposed)
 				fForm.Close();
 			Directory.Delete(fRoot, true);
+			Restore(Registry.LocalMachine, fMachineRoot);
+			Restore(Registry.CurrentUser, fUserRoot);
+		}
+
+		static void Restore(RegistryKey hive, object value)
+		{
+			using (RegistryKey key = hive.CreateSubKey(Key))
+			{
+				if (value == null)
+					key.DeleteValue("UserPathRoot", false);
+				else
+					key.SetValue("UserPathRoot", value);
+			}
 		}
 
 		DataGridView Grid { get { return Ui.Get<DataGridView>(fForm, "dataGridViewMDB"); } }
