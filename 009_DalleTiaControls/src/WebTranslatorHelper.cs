@@ -107,13 +107,15 @@ namespace DalleTia.Controls
 			if (fWebTranslatorApp != null)
 			{
 				fWebTranslatorApp.Running = 0;				
-				Marshal.ReleaseComObject(fWebTranslatorApp);
+				if (Marshal.IsComObject(fWebTranslatorApp))
+					Marshal.ReleaseComObject(fWebTranslatorApp);
 				fWebTranslatorApp = null;
 			}
 			
 			if (fInfoStore != null)
 			{
-				Marshal.ReleaseComObject(fInfoStore);
+				if (Marshal.IsComObject(fInfoStore))
+					Marshal.ReleaseComObject(fInfoStore);
 				fInfoStore = null;
 			}
 		}

@@ -41,9 +41,8 @@ namespace DalleTia.Tests
 			File.WriteAllText(template, "<html><head></head><body>template</body></html>");
 			InternetExplorer browser = new InternetExplorer();
 			WebTranslatorHelper helper = new WebTranslatorHelper();
-			// Dispose releases the proxy with Marshal.ReleaseComObject, which refuses the stand-ins.
-			GC.SuppressFinalize(helper);
 			Assert.True(helper.TranslateWebHTMLText(template, "<p>Hello</p>", "English to Japanese", "General", WebTranslationType.WebTranslationInterlinear));
+			helper.Dispose();
 			File.Delete(template);
 			Assert.StartsWith("http://127.0.0.1:18765/English_to_Japanese-" + browser.HWND + "|TranslatePageInterlinear|", browser.LocationURL);
 			Assert.Equal("<html><head></head><body><p>Hello</p></body></html>", ((HTMLDocument)browser.Document).Html);
