@@ -16,4 +16,4 @@ if [ ! -d "$root/DalleTia" ]; then
         sqlite3 "$root/DalleTia/$store" < "$bin/t_phrase.sql"
     done
 fi
-MONO_IOMAP=all exec xvfb-run -a mono "$bin/DalleTiaMultiTMAEditor.exe"
+MONO_IOMAP=all MONO_HELP_VIEWER=xchm exec xvfb-run -a mono "$bin/DalleTiaMultiTMAEditor.exe"
