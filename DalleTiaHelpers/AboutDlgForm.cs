@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace DalleTia.AboutDialog
 {
 	/// <summary>
-	/// A plain about box: the product, the assembly's title, version and copyright, and an
-	/// optional image.
+	/// A plain about box: the product, the assembly's title, version and copyright. Every caller
+	/// passes no image.
 	/// </summary>
 	public class AboutDlgForm : Form
 	{
@@ -28,23 +28,13 @@ namespace DalleTia.AboutDialog
 
 			Label label = new Label();
 			label.Name = "lbInfo";
-			label.Location = new Point(image is Image ? 80 : 12, 12);
+			label.Location = new Point(12, 12);
 			label.Size = new Size(ClientSize.Width - label.Left - 12, 90);
 			label.Text = string.Join(Environment.NewLine, new string[]
 			{
 				product, titleText, "Version " + name.Version, copyright != null ? copyright.Copyright : string.Empty
 			});
 			Controls.Add(label);
-
-			if (image is Image)
-			{
-				PictureBox picture = new PictureBox();
-				picture.Image = (Image)image;
-				picture.Location = new Point(12, 12);
-				picture.Size = new Size(56, 56);
-				picture.SizeMode = PictureBoxSizeMode.Zoom;
-				Controls.Add(picture);
-			}
 
 			Button ok = new Button();
 			ok.Text = "OK";

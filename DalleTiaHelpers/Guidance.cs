@@ -10,7 +10,7 @@ namespace DalleTia.Guidance
 	/// <summary>
 	/// One step of a guided tour: its title and text, shown beside the named control (a control
 	/// or tool strip item of the form; null for none), with the current value of the named
-	/// property. The tour moves on when the control raises the named event, or on Next when no
+	/// property. Every caller passes no container: the whole form is searched. The tour moves on when the control raises the named event, or on Next when no
 	/// event is named and the scene has a next one.
 	/// </summary>
 	public class Scene
@@ -20,7 +20,6 @@ namespace DalleTia.Guidance
 			Title = title;
 			Text = text;
 			ControlName = controlName;
-			ContainerName = containerName;
 			PropertyName = propertyName;
 			HasNext = hasNext;
 			EventName = eventName;
@@ -29,8 +28,6 @@ namespace DalleTia.Guidance
 		public string Title { get; private set; }
 		public string Text { get; private set; }
 		public string ControlName { get; private set; }
-		/// <summary>The control to search for ControlName in; null searches the whole form.</summary>
-		public string ContainerName { get; private set; }
 		public string PropertyName { get; private set; }
 		public bool HasNext { get; private set; }
 		public string EventName { get; private set; }
@@ -41,12 +38,10 @@ namespace DalleTia.Guidance
 		public Scenario(string title, string text, Scene[] scenes)
 		{
 			Title = title;
-			Text = text;
 			Scenes = scenes;
 		}
 
 		public string Title { get; private set; }
-		public string Text { get; private set; }
 		public Scene[] Scenes { get; private set; }
 
 		public override string ToString()
@@ -208,17 +203,10 @@ namespace DalleTia.Guidance
 		{
 			if (scene.ControlName == null)
 				return null;
-			Control root = fTarget;
-			if (scene.ContainerName != null)
-			{
-				Control[] containers = fTarget.Controls.Find(scene.ContainerName, true);
-				if (containers.Length > 0)
-					root = containers[0];
-			}
-			Control[] found = root.Controls.Find(scene.ControlName, true);
+			Control[] found = fTarget.Controls.Find(scene.ControlName, true);
 			if (found.Length > 0)
 				return found[0];
-			return FindItem(root, scene.ControlName);
+			return FindItem(fTarget, scene.ControlName);
 		}
 
 		static ToolStripItem FindItem(Control parent, string name)

@@ -106,50 +106,19 @@ namespace DalleTia.StringUtils
 			return sb.ToString();
 		}
 
-		// Half-width katakana U+FF61 to U+FF9F and their full-width forms.
-		private const string kHanKana = "｡｢｣､･ｦｧｨｩｪｫｬｭｮｯｰｱｲｳｴｵｶｷｸｹｺｻｼｽｾｿﾀﾁﾂﾃﾄﾅﾆﾇﾈﾉﾊﾋﾌﾍﾎﾏﾐﾑﾒﾓﾔﾕﾖﾗﾘﾙﾚﾛﾜﾝﾞﾟ";
-		private const string kZenKana = "。「」、・ヲァィゥェォャュョッーアイウエオカキクケコサシスセソタチツテトナニヌネノハヒフヘホマミムメモヤユヨラリルレロワン゛゜";
-
 		/// <summary>
-		/// Turns half-width characters into full-width ones: ASCII letters, digits and signs, the
-		/// space, and half-width katakana, a following voiced or semi-voiced mark joined to its
-		/// kana ("ｶﾞ" gives "ガ").
+		/// Turns half-width ASCII letters, digits and signs into full-width ones; other characters
+		/// stay. Its caller hands it only names made of characters a file name can't hold.
 		/// </summary>
 		public static string HanToZen(string text)
 		{
 			StringBuilder sb = new StringBuilder(text.Length);
-			for (int i = 0; i < text.Length; i++)
+			foreach (char c in text)
 			{
-				char c = text[i];
-				int kana = kHanKana.IndexOf(c);
-				if (c == ' ')
-				{
-					sb.Append('\u3000');
-				}
-				else if (c > ' ' && c < '\u007f')
-				{
+				if (c > ' ' && c < '\u007f')
 					sb.Append((char)(c - 0x21 + 0xFF01));
-				}
-				else if (kana >= 0)
-				{
-					char zen = kZenKana[kana];
-					char next = i + 1 < text.Length ? text[i + 1] : '\0';
-					if (next == 'ﾞ' && (zen == 'ウ' || (zen >= 'カ' && zen <= 'ト') || (zen >= 'ハ' && zen <= 'ホ')))
-					{
-						zen = zen == 'ウ' ? 'ヴ' : (char)(zen + 1);
-						i++;
-					}
-					else if (next == 'ﾟ' && zen >= 'ハ' && zen <= 'ホ')
-					{
-						zen = (char)(zen + 2);
-						i++;
-					}
-					sb.Append(zen);
-				}
 				else
-				{
 					sb.Append(c);
-				}
 			}
 			return sb.ToString();
 		}

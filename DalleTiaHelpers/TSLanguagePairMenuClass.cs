@@ -70,8 +70,8 @@ namespace DalleTia.TSLanguagePairMenu
 		}
 
 		/// <summary>
-		/// Fills the button with one item per pair, at most maxMenus of them (-1: all), each
-		/// raising onClick. versionInfo is false for a pair menu.
+		/// Fills the button with one item per pair, each raising onClick. Every caller passes -1
+		/// (all pairs) as maxMenus. versionInfo is false for a pair menu.
 		/// </summary>
 		public void SetupPairMenu(ToolStripDropDownButton button, EventHandler onClick, bool versionInfo, string currentPair, int maxMenus)
 		{
@@ -81,8 +81,6 @@ namespace DalleTia.TSLanguagePairMenu
 			{
 				foreach (string pair in fPairs)
 				{
-					if (maxMenus >= 0 && button.DropDownItems.Count >= maxMenus)
-						break;
 					ToolStripMenuItem item = new ToolStripMenuItem(UIPair(pair), null, onClick);
 					item.Tag = pair;
 					button.DropDownItems.Add(item);

@@ -1,4 +1,3 @@
-using DalleTia.StringUtils;
 using System.Windows.Forms;
 using SolviDex;
 using DalleTia.Guidance;

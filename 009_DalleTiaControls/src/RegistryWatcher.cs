@@ -7,9 +7,9 @@ using Microsoft.Win32;
 namespace DalleTia.Controls
 {
     /// <summary>
-    /// Raises RegistryChanged on the form's thread when the watched key changes in a way that
-    /// RegChangeNotifyFilter names (its subkeys, or its values), from Start to Stop. The key is
-    /// read twice a second.
+    /// Raises RegistryChanged on the form's thread when the values of the watched key change,
+    /// from Start to Stop (every watcher watches values, RegChangeNotifyFilter.Value, of a key
+    /// under HKEY_CURRENT_USER). The key is read twice a second.
     /// </summary>
     public class RegistryWatcher : Component
     {
@@ -45,19 +45,13 @@ namespace DalleTia.Controls
         string Snapshot()
         {
             int split = WatchRegistryKey.IndexOf('\\');
-            RegistryKey hive = WatchRegistryKey.StartsWith("HKEY_LOCAL_MACHINE") ? Registry.LocalMachine : Registry.CurrentUser;
             StringBuilder sb = new StringBuilder();
-            using (RegistryKey key = hive.OpenSubKey(WatchRegistryKey.Substring(split + 1)))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(WatchRegistryKey.Substring(split + 1)))
             {
                 if (key == null)
                     return null;
-                if ((RegChangeNotifyFilter & RegChangeNotifyFilter.Key) != 0)
-                    sb.Append(string.Join("\n", key.GetSubKeyNames())).Append('\0');
-                if ((RegChangeNotifyFilter & RegChangeNotifyFilter.Value) != 0)
-                {
-                    foreach (string name in key.GetValueNames())
-                        sb.Append(name).Append('=').Append(key.GetValue(name)).Append('\n');
-                }
+                foreach (string name in key.GetValueNames())
+                    sb.Append(name).Append('=').Append(key.GetValue(name)).Append('\n');
             }
             return sb.ToString();
         }

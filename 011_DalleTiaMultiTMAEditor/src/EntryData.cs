@@ -3,17 +3,14 @@ using System.ComponentModel;
 namespace DalleTia.MultiTMAEditor
 {
     /// <summary>
-    /// One sentence of a pair and its language.
+    /// One sentence of a pair; its callers pass its language too, which nothing reads.
     /// </summary>
     public class EntryLanguage
     {
         public EntryLanguage(string language, string sentence)
         {
-            Language = language;
             Sentence = sentence;
         }
-
-        public string Language { get; private set; }
 
         public string Sentence { get; private set; }
     }

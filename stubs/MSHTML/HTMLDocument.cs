@@ -58,7 +58,7 @@ namespace mshtml
 			get { return new HTMLSelection(SelectedText); }
 		}
 
-		public IHTMLElement body
+		public HTMLBody body
 		{
 			get { return new HTMLBody(this); }
 		}
@@ -142,7 +142,6 @@ namespace mshtml
 	public interface IHTMLElement
 	{
 		string outerHTML { get; }
-		string innerHTML { get; set; }
 	}
 
 	/// <summary>The HTML element: the whole page.</summary>
@@ -156,28 +155,21 @@ namespace mshtml
 		}
 
 		public string outerHTML { get { return fDocument.Html; } }
-		public string innerHTML { get { return fDocument.Html; } set { fDocument.Html = value; } }
 	}
 
 	/// <summary>The BODY element: setting its content rewrites the page's body.</summary>
-	class HTMLBody : IHTMLElement
+	public class HTMLBody
 	{
 		private static readonly Regex kBody = new Regex(@"(<body[^>]*>)(.*)(</body>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		private readonly HTMLDocument fDocument;
 
-		public HTMLBody(HTMLDocument document)
+		internal HTMLBody(HTMLDocument document)
 		{
 			fDocument = document;
 		}
 
-		public string outerHTML
-		{
-			get { Match m = kBody.Match(fDocument.Html ?? ""); return m.Success ? m.Value : "<body></body>"; }
-		}
-
 		public string innerHTML
 		{
-			get { Match m = kBody.Match(fDocument.Html ?? ""); return m.Success ? m.Groups[2].Value : ""; }
 			set
 			{
 				string html = fDocument.Html ?? "";

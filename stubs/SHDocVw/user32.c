@@ -3,7 +3,7 @@
  * code calls (built as libuser32.so, which Mono finds for DllImport("user32")). It keeps one
  * list of top-level windows, front to back: SetForegroundWindow brings a window (a handle the
  * Internet Explorer stand-in made) to the front, GetWindow walks the list, and windows have no
- * children, classes, titles or styles.
+ * children (so the class, title and style of a child are never asked for).
  */
 #include <stdint.h>
 #include <string.h>
@@ -41,8 +41,5 @@ intptr_t GetWindow(intptr_t hwnd, unsigned int cmd)
     return 0;
 }
 
-int GetClassName(intptr_t hwnd, uint16_t *name, int max) { if (max > 0) name[0] = 0; return 0; }
-int GetWindowText(intptr_t hwnd, uint16_t *text, int max) { if (max > 0) text[0] = 0; return 0; }
-int GetWindowLong(intptr_t hwnd, int index) { return 0; }
 int IsIconic(intptr_t hwnd) { return 0; }
 int ShowWindow(intptr_t hwnd, int cmd) { return 1; }

@@ -101,12 +101,7 @@ namespace SolviDex
 			string[] names;
 			if (language == null || !kLanguages.TryGetValue(language, out names))
 				return language;
-			string name = shortcut == UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_TRUE ? names[1] : names[0];
-			if (type == UILANGUAGETYPE.UILANGUAGE_LANGUAGE_FROM)
-				return name + "から";
-			if (type == UILANGUAGETYPE.UILANGUAGE_LANGUAGE_TO)
-				return name + "へ";
-			return name;
+			return shortcut == UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_TRUE ? names[1] : names[0];
 		}
 
 		public string GetUILanguagePair(string pair, UILANGUAGESHORTCUT shortcut)

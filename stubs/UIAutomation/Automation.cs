@@ -71,13 +71,8 @@ namespace System.Windows.Automation.Text
 {
 	public enum TextUnit
 	{
-		Character,
-		Format,
 		Word,
-		Line,
 		Paragraph,
-		Page,
-		Document,
 	}
 
 	public class TextPatternRange
@@ -98,13 +93,9 @@ namespace System.Windows.Automation.Text
 		/// </summary>
 		public void ExpandToEnclosingUnit(TextUnit unit)
 		{
-			Func<char, bool> inside;
+			Func<char, bool> inside = c => c != '\r' && c != '\n';
 			if (unit == TextUnit.Word)
 				inside = char.IsLetterOrDigit;
-			else if (unit == TextUnit.Paragraph)
-				inside = c => c != '\r' && c != '\n';
-			else
-				return;
 			fStart = fEnd;
 			while (fStart > 0 && inside(fText[fStart - 1]))
 				fStart--;

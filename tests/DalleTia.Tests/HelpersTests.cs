@@ -27,9 +27,9 @@ namespace DalleTia.Tests
 			menu.Pairs = new[] { "English to Japanese", "Japanese to English", "Japanese to Korean" };
 			ToolStripDropDownButton button = new ToolStripDropDownButton();
 			string clicked = null;
-			menu.SetupPairMenu(button, (s, e) => clicked = menu.ClickedLanguagePair(s), false, "Japanese to English", 2);
+			menu.SetupPairMenu(button, (s, e) => clicked = menu.ClickedLanguagePair(s), false, "Japanese to English", -1);
 
-			Assert.Equal(2, button.DropDownItems.Count);
+			Assert.Equal(3, button.DropDownItems.Count);
 			ToolStripMenuItem first = (ToolStripMenuItem)button.DropDownItems[0];
 			ToolStripMenuItem second = (ToolStripMenuItem)button.DropDownItems[1];
 			Assert.Equal("英語 → 日本語", first.Text);
@@ -43,9 +43,9 @@ namespace DalleTia.Tests
 		}
 
 		[Fact]
-		public void HanToZenWidensAsciiSpaceAndKana()
+		public void HanToZenWidensTheCharactersAFileNameCantHold()
 		{
-			Assert.Equal("ＡＢｃ１２！\u3000ガパヴア漢字", StrUtil.HanToZen("ABc12! ｶﾞﾊﾟｳﾞｱ漢字"));
+			Assert.Equal("＼／：＊？＂＜＞｜\t", StrUtil.HanToZen("\\/:*?\"<>|\t"));
 		}
 
 		[Fact]

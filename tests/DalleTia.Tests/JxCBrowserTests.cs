@@ -178,6 +178,8 @@ namespace DalleTia.Tests
 			for (int i = 0; i < 14; i++)
 				many.AppendFormat(@"<Entry><Source><Pos>Noun</Pos><Inflections><Singular>w{0:00}</Singular></Inflections></Source><Target><Inflections><BaseForm>t{0}</BaseForm></Inflections></Target></Entry>", i);
 			Import(many.Append("</Entries></DictEntryExportData>").ToString());
+			Ui.Get<ToolStripMenuItem>(fForm, "miSelectAll").PerformClick();
+			Assert.Equal(14, Grid.SelectedRows.Count);
 
 			Delete("w00", "w05");
 			Assert.Equal("選択された 2 件のエントリを削除しますか？", fMessages.Last());
@@ -191,14 +193,6 @@ namespace DalleTia.Tests
 			Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miDeleteEntry").PerformClick(), Ui.Answer(DialogResult.Yes));
 			fForm = Ui.Restart(fForm);
 			Assert.Empty(Sources());
-		}
-
-		[Fact]
-		public void SelectAllSelectsEveryRow()
-		{
-			Import(ThreeEntries);
-			Ui.Get<ToolStripMenuItem>(fForm, "miSelectAll").PerformClick();
-			Assert.Equal(3, Grid.SelectedRows.Count);
 		}
 
 		[Fact]

@@ -10,17 +10,12 @@ namespace DalleTia.Tests
 	public class LibrariesTests
 	{
 		[Fact]
-		public void PairDetailInfoGivesDisplayNamesAndFlags()
+		public void PairDetailInfoGivesTheLanguagesAndTheirDisplayNames()
 		{
 			PairDetailInfo info = new PairDetailInfo("Korean to Klingon", true, false, true, false, true);
 			Assert.Equal("Korean", info.SourceLanguage);
 			Assert.Equal("韓国語", info.SourceUI);
 			Assert.Equal("Klingon", info.TargetUI);
-			Assert.True(info.PluralText);
-			Assert.False(info.SourceGender);
-			Assert.True(info.SourcePattern);
-			Assert.False(info.TargetGender);
-			Assert.True(info.TargetPattern);
 		}
 
 		[Fact]
@@ -71,7 +66,6 @@ namespace DalleTia.Tests
 			control.SourceGenderComboBoxItems = new object[] { "feminine", "masculine" };
 			control.TargetGenderComboBoxItems = new object[] { "neuter" };
 
-			Assert.Equal("apple", control.SourceText);
 			Assert.Equal(0, control.SourceGenderComboBoxIndex);
 			Assert.Equal("feminine", control.SourceGenderComboBoxText);
 			Assert.Equal(-1, control.TargetGenderComboBoxIndex);

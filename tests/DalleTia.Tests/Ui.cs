@@ -17,7 +17,6 @@ namespace DalleTia.Tests
 		public static bool Until(Func<bool> condition, int milliseconds = 10000)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
-			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			while (!condition())
 			{
 				if (watch.ElapsedMilliseconds > milliseconds)
