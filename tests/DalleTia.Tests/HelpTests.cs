@@ -14,7 +14,7 @@ namespace DalleTia.Tests
 	public class HelpTests
 	{
 		/// <summary>Runs the program's help command; the file that the viewer is handed.</summary>
-		static string Help<T>(string item) where T : Form, new()
+		static string Help<T>(Action<T> help) where T : Form, new()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "help-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
@@ -26,10 +26,7 @@ namespace DalleTia.Tests
 			T form = Ui.Start<T>();
 			try
 			{
-				if (item == "btHelp")
-					Ui.Click(form, item);
-				else
-					Ui.Get<ToolStripMenuItem>(form, item).PerformClick();
+				help(form);
 				Assert.True(Ui.Until(() => File.Exists(opened) && File.ReadAllText(opened).Length > 0, 5000));
 				return File.ReadAllText(opened).Trim();
 			}
@@ -41,6 +38,11 @@ namespace DalleTia.Tests
 			}
 		}
 
+		static void MenuHelp(Form form)
+		{
+			Ui.Get<ToolStripMenuItem>(form, "miHelp").PerformClick();
+		}
+
 		[Fact]
 		public void EachProgramsHelpCommandOpensItsCompiledHelpFile()
 		{
@@ -49,8 +51,8 @@ namespace DalleTia.Tests
 			try
 			{
 				foreach (string file in new[] {
-					Help<ChinesePinyinSpeakerForm>("btHelp"), Help<DictionaryBrowserLightForm>("miHelp"),
-					Help<JxCDBForm>("miHelp"), Help<MultiDBForm>("miHelp") })
+					Help<ChinesePinyinSpeakerForm>(f => Ui.Click(f, "btHelp")), Help<DictionaryBrowserLightForm>(MenuHelp),
+					Help<JxCDBForm>(MenuHelp), Help<MultiDBForm>(MenuHelp) })
 				{
 					byte[] head = new byte[4];
 					using (FileStream stream = File.OpenRead(file))

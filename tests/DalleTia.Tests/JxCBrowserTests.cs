@@ -83,6 +83,12 @@ namespace DalleTia.Tests
 			});
 		}
 
+		/// <summary>Types the source word into the entry dialog and opens its word dialog.</summary>
+		static Ui.Step NewWord(string source)
+		{
+			return Ui.On<CxJEntryForm>(f => { Ui.Get<TextBox>(f, "tbSrcSingular").Text = source; Ui.Click(f, "btNew"); });
+		}
+
 		static Ui.Step Press(string button)
 		{
 			return Ui.On<CxJEntryForm>(f => Ui.Click(f, button));
@@ -129,7 +135,7 @@ namespace DalleTia.Tests
 		public void NewEntryWithTwoPartsOfSpeechIsListedAndKept()
 		{
 			Ui.Script(() => Ui.Get<ToolStripButton>(fForm, "btNewEntry").PerformClick(),
-				Ui.On<CxJEntryForm>(f => { Ui.Get<TextBox>(f, "tbSrcSingular").Text = "话"; Ui.Click(f, "btNew"); }),
+				NewWord("话"),
 				AddWord(0, "話"), Press("btNew"), AddWord(1, "話す"), Press("btNew"), AddWord(1, "しゃべる"),
 				Press("btOK"));
 			Assert.Equal(new[] { "话" }, Sources());
@@ -145,12 +151,12 @@ namespace DalleTia.Tests
 		{
 			Import(ThreeEntries);
 			Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miNewEntry").PerformClick(),
-				Ui.On<CxJEntryForm>(f => { Ui.Get<TextBox>(f, "tbSrcSingular").Text = "水"; Ui.Click(f, "btNew"); }),
+				NewWord("水"),
 				AddWord(0, "水分"), Press("btOK"), Ui.Answer(DialogResult.No, fMessages), Press("btCancel"));
 			Assert.Equal("水", Cell("水", "uiTargetNounColumn"));
 
 			Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miNewEntry").PerformClick(),
-				Ui.On<CxJEntryForm>(f => { Ui.Get<TextBox>(f, "tbSrcSingular").Text = "水"; Ui.Click(f, "btNew"); }),
+				NewWord("水"),
 				AddWord(0, "水分"), Press("btOK"), Ui.Answer(DialogResult.Yes, fMessages));
 			Assert.Equal(3, Sources().Length);
 			Assert.Equal("水分", Cell("水", "uiTargetNounColumn"));
