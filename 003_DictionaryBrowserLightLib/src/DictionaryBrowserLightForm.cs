@@ -314,7 +314,7 @@ namespace DictionaryBrowserLightLib
 		{
 			m_installKenDic = fModuleInfo.IsInstalledKenDic();
 			this.menuKenkyusha.Visible = m_installKenDic;
-			if ( !m_installKenDic )
+			if ( !m_installKenDic && fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_TEXT )
 			{
 				this.menuKenkyusha.Checked = false;
 				this.menuTranslate.Checked = true;
@@ -329,7 +329,7 @@ namespace DictionaryBrowserLightLib
 				bQuickDic = File.Exists( strQuickDicPath );
 			}
 			this.menuQuick.Visible = bQuickDic;
-			if ( !bQuickDic && this.menuQuick.Checked ) // クイック辞書をアンインストールした場合
+			if ( !bQuickDic && fCurrentLookupType == LOOKUPMODETYPE.LOOKUPMODETYPE_MOUSE ) // クイック辞書をアンインストールした場合
 			{
 				this.menuQuick.Checked = false;
 				this.menuTranslate.Checked = true;

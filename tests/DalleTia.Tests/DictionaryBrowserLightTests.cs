@@ -125,12 +125,21 @@ namespace DalleTia.Tests
 			Lookup("water");
 			Assert.Equal("English to Japanese", History.Last().LanguagePair);
 
-			// With no printed dictionary installed, the program starts on the translation dictionary.
 			fForm = Ui.Restart(fForm);
 			Assert.Equal("Japanese to English", Ui.Get<string>(fForm, "fCurrentLanguagePair"));
 			Assert.Equal("Business", Ui.Get<string>(fForm, "fCurrentStyleName"));
+			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuQuick").Checked);
+			Assert.False(Ui.Get<ToolStripDropDownButton>(fForm, "btLanguagePair").Enabled);
+			Assert.False(Ui.Get<ToolStripDropDownButton>(fForm, "btTranslateStyle").Enabled);
+			Lookup("water");
+			Assert.Equal("English to Japanese", History.Last().LanguagePair);
+
+			// The quick dictionary's module is removed: the next start is on the translation dictionary.
+			File.Delete(Path.Combine(fQuickDic, "BinaryModules", "EJSRCH32.DLL"));
+			fForm = Ui.Restart(fForm);
 			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuTranslate").Checked);
 			Assert.False(Ui.Get<ToolStripMenuItem>(fForm, "menuQuick").Checked);
+			Assert.True(Ui.Get<ToolStripDropDownButton>(fForm, "btLanguagePair").Enabled);
 		}
 
 		[Fact]
