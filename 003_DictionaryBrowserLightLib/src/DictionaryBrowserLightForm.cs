@@ -192,7 +192,7 @@ namespace DictionaryBrowserLightLib
 			{
 				// When the saved pair is unusable, the first filtering language other than
 				// Japanese is paired into Japanese; ["Japanese","English"] gives "English to
-				// Japanese".
+				// Japanese". With Japanese alone, the engine's current pair is taken.
 				FilterLanguagePairClass filter = new FilterLanguagePairClass();
 				Array filterLang = (Array)filter.GetFilteringLanguages();
 				if ( filterLang != null )
@@ -201,12 +201,16 @@ namespace DictionaryBrowserLightLib
 					int ix = 1;
 					while ( fLang == "Japanese" )
 					{
-						if ( filterLang.Length >= ix )
+						if ( filterLang.Length > ix )
 						{
 							fLang = (string)filterLang.GetValue( ix ); ix++;
 						}
+						else
+						{
+							break;
+						}
 					}
-					fCurrentLanguagePair = fLang + " to Japanese";
+					fCurrentLanguagePair = fLang != "Japanese" ? fLang + " to Japanese" : fXlateHelper.GetCurrentEnginePair();
 				}
 			}
 		}
@@ -822,7 +826,7 @@ namespace DictionaryBrowserLightLib
 
 		/// <summary>
 		/// The click handler is detached from the current document before it is replaced, so it is
-		/// attached once per render.
+		/// attached once per render (when the new document has loaded).
 		/// </summary>
 		void SetWebView( string lookupXML, string languagePair )
 		{
@@ -878,8 +882,15 @@ namespace DictionaryBrowserLightLib
 			sbHTML.Append( kEndHtml );
 
 			this.webResultView.DocumentText = sbHTML.ToString();
-			if ( this.webResultView.Document != null )
-				this.webResultView.Document.Click += Document_Click;
+		}
+
+		/// <summary>
+		/// The new document loads after DocumentText is set, so the click handler is attached to it
+		/// only once it has loaded.
+		/// </summary>
+		void webResultView_DocumentCompleted( object sender, WebBrowserDocumentCompletedEventArgs e )
+		{
+			this.webResultView.Document.Click += Document_Click;
 		}
 
 		/// <summary>
@@ -1237,6 +1248,7 @@ namespace DictionaryBrowserLightLib
 		{
 			AboutDlgForm dlg = new AboutDlgForm( Version, null, Assembly.GetExecutingAssembly() );
 			dlg.ShowDialog( (IWin32Window)this );
+			dlg.Dispose();
 		}
 		#endregion
 
@@ -1527,6 +1539,7 @@ namespace DictionaryBrowserLightLib
 			this.webResultView.TabIndex = 0;
 			this.webResultView.WebBrowserShortcutsEnabled = false;
 			this.webResultView.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler( this.webResultView_PreviewKeyDown );
+			this.webResultView.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler( this.webResultView_DocumentCompleted );
 
 			this.webContextMenu.Items.AddRange( new System.Windows.Forms.ToolStripItem[] {
 				this.wcmCopy,

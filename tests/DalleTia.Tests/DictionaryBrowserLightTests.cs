@@ -140,6 +140,19 @@ namespace DalleTia.Tests
 			Assert.True(Ui.Get<ToolStripMenuItem>(fForm, "menuTranslate").Checked);
 			Assert.False(Ui.Get<ToolStripMenuItem>(fForm, "menuQuick").Checked);
 			Assert.True(Ui.Get<ToolStripDropDownButton>(fForm, "btLanguagePair").Enabled);
+
+			// An unusable saved pair, with Japanese the only filtering language: the engine's pair.
+			typeof(DictionaryBrowserLightForm).GetField("fCurrentLanguagePair", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fForm, "");
+			Environment.SetEnvironmentVariable("FILTER_LANGUAGES", "Japanese");
+			try
+			{
+				fForm = Ui.Restart(fForm);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FILTER_LANGUAGES", null);
+			}
+			Assert.Equal("Japanese to English", Ui.Get<string>(fForm, "fCurrentLanguagePair"));
 		}
 
 		[Fact]
