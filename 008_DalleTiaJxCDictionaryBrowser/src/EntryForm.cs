@@ -782,6 +782,7 @@ namespace DalleTia.JxCDictionaryBrowser
                     this.cbSrcInflectionPattern.Enabled = false;
                     return;
                 }
+                this.cbSrcInflectionPattern.Enabled = true;
 
                 //原語の活用パターンを編集
                 foreach (string pattern in patterns)
@@ -842,9 +843,11 @@ namespace DalleTia.JxCDictionaryBrowser
                 Array words = (Array)m_entryHelper.GetSourceInflectWord(m_xlateHelper.GetCurrentEngine(), m_xlateHelper.GetCurrentEnginePair(), src, pos, gender, pat);
                 if (words == null || words.Length <= 0)
                 {
+                    this.tbSrcInflection.Text = "";
                     this.tbSrcInflection.Enabled = false;
                     return;
                 }
+                this.tbSrcInflection.Enabled = true;
 
                 string buff = "";
                 // Empty words are skipped and the rest are joined with CRLF, which the multiline
@@ -879,6 +882,7 @@ namespace DalleTia.JxCDictionaryBrowser
                     this.cbSrcGender.Enabled = false;
                     return;
                 }
+                this.cbSrcGender.Enabled = true;
 
                 foreach (string gender in genders)
                 {
@@ -936,6 +940,7 @@ namespace DalleTia.JxCDictionaryBrowser
                     this.cbTrgGender.Enabled = false;
                     return;
                 }
+                this.cbTrgGender.Enabled = true;
 
                 //訳語の性別を編集
                 foreach (string gender in genders)

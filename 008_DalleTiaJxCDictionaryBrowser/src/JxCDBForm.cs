@@ -162,7 +162,8 @@ namespace DalleTia.JxCDictionaryBrowser
             {
                 m_langPair = (String)rkPref.GetValue(c_regPrefPairEntry, m_langPair);
                 m_transStyle = (String)rkPref.GetValue(c_regPrefStyleEntry, m_transStyle);
-                miImportUD_OverWrite.Checked = true;
+                // A missing value reads as 1, so the option starts checked.
+                miImportUD_OverWrite.Checked = (Int32)rkPref.GetValue(c_regPrefOverWriteEntry, 1) != 0;
                 rkPref.Close();
             }
 
@@ -214,6 +215,7 @@ namespace DalleTia.JxCDictionaryBrowser
             {
                 rkPref.SetValue(c_regPrefPairEntry, m_langPair);
                 rkPref.SetValue(c_regPrefStyleEntry, m_transStyle);
+                rkPref.SetValue(c_regPrefOverWriteEntry, miImportUD_OverWrite.Checked ? 1 : 0);
                 rkPref.Close();
             }
         }
@@ -658,7 +660,12 @@ namespace DalleTia.JxCDictionaryBrowser
             // Pair is set before style because SetTransStyle checks the style against the styles
             // of the new m_langPair.
             bool bPairChanged = SetLanguagePair(pair, forceUpdate);
-            bool bStyleChanged = SetTransStyle(style, forceUpdate);
+            // A new pair has its own styles: its style menu is built, and the style checked in it.
+            if (bPairChanged)
+            {
+                SetupStyleMenu(m_langPair);
+            }
+            bool bStyleChanged = SetTransStyle(style, forceUpdate || bPairChanged);
 
             if (bPairChanged || bStyleChanged)
             {
@@ -925,11 +932,19 @@ namespace DalleTia.JxCDictionaryBrowser
             TextReader reader = new StringReader(strXml);
             XmlSerializer serializer = new XmlSerializer(typeof(EntryData));
 
-            EntryData entries = (EntryData)serializer.Deserialize(reader);
+            EntryData entries = null;
+            try
+            {
+                entries = (EntryData)serializer.Deserialize(reader);
+            }
+            catch (InvalidOperationException)
+            {
+                // Not an export file (not XML, or another root): refused like another version.
+            }
 
             // Only versions 3.0 and 3.5 are accepted. A rejected file returns before any import
             // state changes.
-            if (entries.Version != c_xmlOldVersion && entries.Version != c_xmlVersion)
+            if (entries == null || entries.Version != c_xmlOldVersion && entries.Version != c_xmlVersion)
             {
                 MessageBox.Show(this, "読み込み可能なバージョンのファイルではありません。", Properties.Resources.StrRes_AppName);
                 return false;

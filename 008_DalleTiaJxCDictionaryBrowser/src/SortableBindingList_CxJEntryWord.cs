@@ -47,9 +47,9 @@ namespace DalleTia.JxCDictionaryBrowser
 
             if (items != null)
             {
-                // The comparer holds this list itself, so IndexOf sees the order from before the
+                // The comparer holds a copy of the list, so IndexOf sees the order from before the
                 // sort while Sort runs, and that gives the tie-break.
-                MyComparer comparer = new MyComparer(m_formMDB, direction, this);
+                MyComparer comparer = new MyComparer(m_formMDB, direction, new List<CxJEntryWord>(items));
 
                 items.Sort(comparer);
             }
@@ -76,13 +76,13 @@ namespace DalleTia.JxCDictionaryBrowser
         {
             JxCDBForm m_formMDB;
             int m_dir;
-            SortableBindingList_CxJEntryWord m_list;
+            List<CxJEntryWord> m_list;
             /// <summary>
             /// Construcotr
             /// Set direction and compare horizontal item.
             /// </summary>
             /// <param name="direction">ascending order or descending order</param>
-            public MyComparer(JxCDBForm formMDB, ListSortDirection direction, SortableBindingList_CxJEntryWord list)
+            public MyComparer(JxCDBForm formMDB, ListSortDirection direction, List<CxJEntryWord> list)
             {
                 m_formMDB = formMDB;
                 // The sign is multiplied into the final result, so descending also reverses the
@@ -126,10 +126,11 @@ namespace DalleTia.JxCDictionaryBrowser
                 }
 
                 // 「品詞リストレスポンス」を解釈できなかった場合は文字列の大小でソート
-                if (posIdxX < 0 || posIdxY < 0)
+                if (posIdxX < 0 && posIdxY < 0)
                 {
-                    // If either word has an unknown part of speech, an ordinal-free culture string
-                    // compare replaces the rank. A null Pos sorts before any string.
+                    // If both words have an unknown part of speech, an ordinal-free culture string
+                    // compare replaces the rank; an unknown one (-1) sorts before every known one.
+                    // A null Pos sorts before any string.
                     result = string.Compare(x.Pos, y.Pos);
                 }
 

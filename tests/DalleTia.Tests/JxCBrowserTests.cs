@@ -110,6 +110,8 @@ namespace DalleTia.Tests
 		{
 			Import(ThreeEntries.Replace("3.5", "2.0"));
 			Assert.Equal("読み込み可能なバージョンのファイルではありません。", fMessages.Single());
+			Import("水\t食べる");
+			Assert.Equal(fMessages[0], fMessages[1]);
 			Assert.Empty(Sources());
 
 			Import(ThreeEntries.Replace("3.5", "3.0"));
@@ -175,6 +177,23 @@ namespace DalleTia.Tests
 
 			fForm = Ui.Restart(fForm);
 			Assert.Equal("", Cell("爱", "uiTargetNounColumn"));
+		}
+
+		[Fact]
+		public void TheEditDialogListsTranslationsByPartOfSpeechKeepingTheirOrder()
+		{
+			// Translations of one part of speech keep their order; an unknown part comes first.
+			Import(ThreeEntries.Replace("<Pos>Noun,Verb</Pos>", "<Pos>Verb,Noun</Pos>").Replace("愛|愛する;好む", "愛する;好む|愛;愛情;恋;恋愛;好意;情")
+				.Replace("<Pos>Noun</Pos>", "<Pos>Adjective,Interjection,Noun</Pos>").Replace(">水</BaseForm>", ">冷たい;寒い|おお|水;お水</BaseForm>"));
+			string[] words = null;
+			foreach (string source in new[] { "爱", "水" })
+			{
+				Select(source);
+				Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miEditEntry").PerformClick(),
+					Ui.On<CxJEntryForm>(f => { words = Ui.Get<SortableBindingList_CxJEntryWord>(f, "m_CxJEntryWords").Select(w => w.Target).ToArray(); Ui.Click(f, "btCancel"); }));
+				Assert.Equal(source == "爱" ? new[] { "愛", "愛情", "恋", "恋愛", "好意", "情", "愛する", "好む" }
+					: new[] { "おお", "水", "お水", "冷たい", "寒い" }, words);
+			}
 		}
 
 		[Fact]
