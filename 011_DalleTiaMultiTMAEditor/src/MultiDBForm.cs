@@ -117,6 +117,7 @@ namespace DalleTia.MultiTMAEditor
                     regkey.SetValue(c_regPosWidthEntry, RestoreBounds.Width);
                     regkey.SetValue(c_regPosHeightEntry, RestoreBounds.Height);
                 }
+                regkey.Close();
             }
             regkey = Registry.CurrentUser.CreateSubKey(c_regAppSubKey + c_regPrefSubKey);
             if (regkey != null)
@@ -290,8 +291,9 @@ namespace DalleTia.MultiTMAEditor
                 miImportUD_OverWrite.Enabled = miImportUD.Enabled;
                 miExportUD.Enabled = true;
                 miExit.Enabled = true;
-                miNewEntry.Enabled = (full == false);
-                btNewEntry.Enabled = (full == false);
+                // A new entry needs a store open for the pair.
+                miNewEntry.Enabled = (full == false) && (m_accessTMA != null);
+                btNewEntry.Enabled = (full == false) && (m_accessTMA != null);
                 // Editing needs exactly one selected row, deleting at least one.
                 miEditEntry.Enabled = (blz == false) ? one : false;
                 btEditEntry.Enabled = (blz == false) ? one : false;
@@ -569,7 +571,10 @@ namespace DalleTia.MultiTMAEditor
             {
                 error = Resources.StrRes_UpdateErrorMessage;
             }
-            m_udEntries.Entries.UpdateEntry(oldEntry, newEntry);
+            else
+            {
+                m_udEntries.Entries.UpdateEntry(oldEntry, newEntry);
+            }
             return (ret == 0);
         }
 
@@ -667,8 +672,8 @@ namespace DalleTia.MultiTMAEditor
 
         private void EditOrNewEntry()
         {
-            // エントリを追加
-            int TMAResult = m_accessTMA.AddTMA(m_langPair, m_srcSentence, m_trgSentence);
+            // エントリを追加 (with no store open for the pair, it fails)
+            int TMAResult = m_accessTMA == null ? -1 : m_accessTMA.AddTMA(m_langPair, m_srcSentence, m_trgSentence);
             // On failure nothing is added and no message is shown; the status label is refreshed
             // later by TermRegisterEntries.
             if (TMAResult == 0) // 0 -- success

@@ -87,8 +87,8 @@ namespace TMAClass
 
             //언어팩 DB에서 정보 가져오기.
             string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
-            SQLiteConnection connection = new SQLiteConnection(connectionString);
-            SQLiteCommand command = connection.CreateCommand();
+            using SQLiteConnection connection = new SQLiteConnection(connectionString);
+            using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
 
             //테이블 채워진 상태인지 확인
@@ -162,6 +162,10 @@ namespace TMAClass
                 foreach (string s in Pos)
                 {
                     s1 = s.Split('\t');
+                    if (s1.Length < 2)
+                    {
+                        continue;   // the end marker alone, as for an empty sentence
+                    }
                     s2 = s1[1].Split(',');
                     // Only nouns, verbs, adjectives and interjections become codes, as 1, 2, 3 and
                     // 5. Numeric nouns become 4, and their word is marked with '#' so matching can
@@ -244,8 +248,8 @@ namespace TMAClass
             }
 
             string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
-            SQLiteConnection connection = new SQLiteConnection(connectionString);
-            SQLiteCommand command = connection.CreateCommand();
+            using SQLiteConnection connection = new SQLiteConnection(connectionString);
+            using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
 
             // A row is deleted only when both the Japanese and the foreign text match exactly. The
@@ -287,8 +291,8 @@ namespace TMAClass
 
             //언어팩 DB에서 정보 가져오기.
             string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
-            SQLiteConnection connection = new SQLiteConnection(connectionString);
-            SQLiteCommand command = connection.CreateCommand();
+            using SQLiteConnection connection = new SQLiteConnection(connectionString);
+            using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
 
             //사전에 저장할 POS
@@ -300,6 +304,10 @@ namespace TMAClass
             foreach (string s in Pos)
             {
                 s1 = s.Split('\t');
+                if (s1.Length < 2)
+                {
+                    continue;   // the end marker alone, as for an empty sentence
+                }
                 s2 = s1[1].Split(',');
                 if (s2.Contains("名詞") || s2.Contains("動詞") || s2.Contains("形容詞") || s2.Contains("感動詞"))
                 {
@@ -392,8 +400,8 @@ namespace TMAClass
             }
 
             string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
-            SQLiteConnection connection = new SQLiteConnection(connectionString);
-            SQLiteCommand command = connection.CreateCommand();
+            using SQLiteConnection connection = new SQLiteConnection(connectionString);
+            using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
 
             // The first pass is an exact lookup. The input is tried with 、。？！ removed and also as
@@ -431,6 +439,10 @@ namespace TMAClass
                 foreach (string s in Pos)
                 {
                     s1 = s.Split('\t');
+                    if (s1.Length < 2)
+                    {
+                        continue;   // the end marker alone, as for an empty sentence
+                    }
                     s2 = s1[1].Split(',');
                     if (s2.Contains("名詞") || s2.Contains("動詞") || s2.Contains("形容詞") || s2.Contains("感動詞"))
                     {
@@ -583,8 +595,8 @@ namespace TMAClass
             }
 
             string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
-            SQLiteConnection connection = new SQLiteConnection(connectionString);
-            SQLiteCommand command = connection.CreateCommand();
+            using SQLiteConnection connection = new SQLiteConnection(connectionString);
+            using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
 
             command.CommandText = "SELECT Phrase_" + Para + " FROM t_Phrase WHERE Phrase_" + Para + " LIKE @origin1";
@@ -635,8 +647,8 @@ namespace TMAClass
             }
 
             string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
-            SQLiteConnection connection = new SQLiteConnection(connectionString);
-            SQLiteCommand command = connection.CreateCommand();
+            using SQLiteConnection connection = new SQLiteConnection(connectionString);
+            using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
 
             command.CommandText = "SELECT Phrase_" + Lang + " FROM t_Phrase WHERE Phrase_" + Para + " = @value";

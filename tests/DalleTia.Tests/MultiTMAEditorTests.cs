@@ -158,6 +158,15 @@ namespace DalleTia.Tests
 			fForm.SetCommandParam(3, "", "", "");
 			Assert.Equal(new[] { new[] { "ありがとう", "감사합니다" } }, Rows());
 			Assert.Equal("1 / 1", Ui.Get<ToolStripStatusLabel>(fForm, "toolStripStatusLabel").Text);
+
+			// With no store for the pair, nothing is added and no new entry is offered.
+			fForm.Close();
+			Directory.Delete(fRoot, true);
+			fForm = Ui.Start<MultiDBForm>();
+			fForm.SetCommandParam(0, "ありがとう", "감사합니다", "");
+			Assert.Empty(Rows());
+			Assert.False(Ui.Get<ToolStripButton>(fForm, "btNewEntry").Enabled);
+			Directory.CreateDirectory(fRoot);
 		}
 
 		[Fact]
@@ -190,6 +199,7 @@ namespace DalleTia.Tests
 			Assert.Equal("책을 3권 사다", result);
 			result = null;
 			Assert.Equal(-1, tma.GetMatchTMA("Japanese to Korean", "犬が肉を食べる", "", ref result));
+			Assert.Equal(-1, tma.GetMatchTMA("Korean to Japanese", "개", "", ref result));
 			Assert.Null(result);
 		}
 
