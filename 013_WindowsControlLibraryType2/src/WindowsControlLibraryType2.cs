@@ -118,11 +118,11 @@ namespace WindowsControlLibraryType2
                 // Both conditions are read at assignment time only.
                 MiddleLookupSourceButton.Enabled = value && SourceTextBox.Text.Length > 0;
                 MiddleLookupTargetButton.Enabled = value && TargetTextBox.Text.Length > 0;
-                // Middle combo boxes can be enabled only when they are tied to a side through the
-                // AsSource or AsTarget flags. With neither flag set, they stay disabled even while
-                // the middle field is active.
-                MiddleGenderComboBox.Enabled = value ? fIsMiddleGenderAsSource || fIsMiddleGenderAsTarget : false;
-                MiddlePatternComboBox.Enabled = value ? fIsMiddlePatternAsSource || fIsMiddlePatternAsTarget : false;
+                // Middle combo boxes can be enabled only when they are tied to an enabled side
+                // through the AsSource or AsTarget flags. With neither flag set, they stay disabled
+                // even while the middle field is active.
+                MiddleGenderComboBox.Enabled = value ? (fIsMiddleGenderAsSource && SourceTextBox.Enabled) || (fIsMiddleGenderAsTarget && TargetTextBox.Enabled) : false;
+                MiddlePatternComboBox.Enabled = value ? (fIsMiddlePatternAsSource && SourceTextBox.Enabled) || (fIsMiddlePatternAsTarget && TargetTextBox.Enabled) : false;
 
                 if (!value)
                 {
