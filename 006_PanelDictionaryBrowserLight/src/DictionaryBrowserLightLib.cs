@@ -46,7 +46,13 @@ namespace Panel.DictionaryBrowserLight
 							mshtml.IHTMLWindow2 spFrameWindow2 = (mshtml.IHTMLWindow2)spFrames.item(ref vIdx);
 							if (spFrameWindow2 != null)
 							{
-								mshtml.HTMLDocument spDocChild2 = (mshtml.HTMLDocument)spFrameWindow2.document;
+								mshtml.HTMLDocument spDocChild2 = null;
+								try {
+									spDocChild2 = (mshtml.HTMLDocument)spFrameWindow2.document;
+								}
+								catch {
+									// A frame whose document cannot be read is skipped.
+								}
 								bResult = GetSelected(spDocChild2, out s);
 								// Stops at the first frame with a text selection, so later frames
 								// are never read.

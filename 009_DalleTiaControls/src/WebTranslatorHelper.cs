@@ -355,6 +355,7 @@ namespace DalleTia.Controls
 					
 					iExplorer = FindInternetExplorer();
 				}
+				iProcess.Dispose();
 			}
 			
 			return iExplorer;
@@ -381,6 +382,7 @@ namespace DalleTia.Controls
 					
 					iExplorer = FindInternetExplorer();
 				}
+				iProcess.Dispose();
 			}
 			
 			return iExplorer;
@@ -553,7 +555,15 @@ namespace DalleTia.Controls
 							
 							if (window != null)
 							{
-								HTMLDocument src = (HTMLDocument) window.document;
+								HTMLDocument src = null;
+								try
+								{
+									src = (HTMLDocument) window.document;
+								}
+								catch
+								{
+									// a frame whose document cannot be read is skipped
+								}
 							
 								result = GetSelected(src, out theText);
 								

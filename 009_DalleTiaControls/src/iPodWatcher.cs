@@ -133,7 +133,11 @@ namespace DalleTia.Controls
 
                 isStart = true;
             }
-            catch { }
+            catch
+            {
+                // A monitor that did not start is dropped, so the next call sets it up again.
+                StopWatcher();
+            }
             if (this.fiPodStatusChanged != null)
             {
                 fiPodStatusChanged(this, new EventArgs());
