@@ -271,6 +271,7 @@ namespace DalleTia.Interfaces
 				 (RegKey = Registry.LocalMachine.OpenSubKey(c_strKey9)) != null)
 			{
 				path = (string)RegKey.GetValue(c_strEntPath, string.Empty);
+				RegKey.Close();
 
 				if (!string.IsNullOrEmpty(path))
 				{
@@ -308,6 +309,7 @@ namespace DalleTia.Interfaces
 			if ((RegKey = Registry.LocalMachine.OpenSubKey(ProductInfoKey)) != null)
 			{
 				path = (string)RegKey.GetValue(installFolderPath, string.Empty);
+				RegKey.Close();
 
 				if (!string.IsNullOrEmpty(path))
 				{
@@ -386,8 +388,9 @@ namespace DalleTia.Interfaces
 			bool bCreated;
 			try
 			{
-				// Only the mutex's existence matters. The handle is not kept or released here.
+				// Only the mutex's existence matters, so the handle is released at once.
 				Mutex mutex = Mutex.OpenExisting(MUTEX_DESKBAR);
+				mutex.Close();
 				bCreated = true;
 			}
 			catch
@@ -407,8 +410,12 @@ namespace DalleTia.Interfaces
 				oType = GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
 			}
 
-			// Asks the shell to create the loader or unloader object in its own process by CLSID.
-			SHLoadInProc(oType.GUID);
+			// Asks the shell to create the loader or unloader object in its own process by CLSID,
+			// when that object is registered.
+			if (oType != null)
+			{
+				SHLoadInProc(oType.GUID);
+			}
 
 			// True means this call showed the bar, false means it hid it.
 			return !bCreated;
