@@ -314,10 +314,11 @@ namespace DalleTia.ChinesePinyinSpeaker
 					string strTextXml;
 					// SAPI XML for rate 0 and volume 50: <RATE ABSSPEED="0"><VOLUME
 					// LEVEL="50"><LANG LANGID="804">text</LANG></VOLUME></RATE>. LANGID is hex,
-					// and 804 requests a Chinese (PRC) voice.
+					// and 804 requests a Chinese (PRC) voice. The text is escaped, so & and < in it
+					// are read as text, not markup.
 					strTextXml = "<RATE ABSSPEED=\"" + m_rate.ToString() + "\">"
 								 + "<VOLUME LEVEL=\"" + m_volume.ToString() + "\">"
-								 + "<LANG LANGID=\"804\">" + m_textCs + "</LANG>"
+								 + "<LANG LANGID=\"804\">" + System.Security.SecurityElement.Escape(m_textCs) + "</LANG>"
 								 + "</VOLUME>"
 								 + "</RATE>";
 
@@ -443,6 +444,7 @@ namespace DalleTia.ChinesePinyinSpeaker
 				m_volume = dlg.Volume;
 				m_rate = dlg.Rate;
 			}
+			dlg.Dispose();
 		}
 
 		#endregion
@@ -527,7 +529,8 @@ namespace DalleTia.ChinesePinyinSpeaker
 			}
 			catch
 			{
-				// エラー
+				// エラー: no text from an earlier command is read in its place
+				m_textCs = string.Empty;
 				return false;
 			}
 

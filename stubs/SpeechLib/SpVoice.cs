@@ -5,6 +5,7 @@
 // SPEECH_WAV_FILE set, espeak-ng writes the speech to that WAV file instead of the sound card.
 using System;
 using System.Diagnostics;
+using System.Net;
 using System.Text.RegularExpressions;
 
 namespace SpeechLib
@@ -44,7 +45,7 @@ namespace SpeechLib
 
 			int rate = Attribute(text, "RATE", "ABSSPEED", 0);
 			int volume = Attribute(text, "VOLUME", "LEVEL", 100);
-			string plain = Regex.Replace(text, "<[^>]*>", string.Empty);
+			string plain = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty));
 
 			ProcessStartInfo info = new ProcessStartInfo("espeak-ng");
 			// espeak-ng's normal speed is 175 words a minute; SAPI's rates run from a third of
