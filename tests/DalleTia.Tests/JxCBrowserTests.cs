@@ -185,15 +185,18 @@ namespace DalleTia.Tests
 			// Translations of one part of speech keep their order; an unknown part comes first.
 			Import(ThreeEntries.Replace("<Pos>Noun,Verb</Pos>", "<Pos>Verb,Noun</Pos>").Replace("愛|愛する;好む", "愛する;好む|愛;愛情;恋;恋愛;好意;情")
 				.Replace("<Pos>Noun</Pos>", "<Pos>Adjective,Interjection,Noun</Pos>").Replace(">水</BaseForm>", ">冷たい;寒い|おお|水;お水</BaseForm>"));
+			Assert.Equal(new[] { "愛", "愛情", "恋", "恋愛", "好意", "情", "愛する", "好む" }, EditDialogWords("爱"));
+			Assert.Equal(new[] { "おお", "水", "お水", "冷たい", "寒い" }, EditDialogWords("水"));
+		}
+
+		/// <summary>The translations that the edit dialog lists for the entry, in their order.</summary>
+		string[] EditDialogWords(string source)
+		{
 			string[] words = null;
-			foreach (string source in new[] { "爱", "水" })
-			{
-				Select(source);
-				Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miEditEntry").PerformClick(),
-					Ui.On<CxJEntryForm>(f => { words = Ui.Get<SortableBindingList_CxJEntryWord>(f, "m_CxJEntryWords").Select(w => w.Target).ToArray(); Ui.Click(f, "btCancel"); }));
-				Assert.Equal(source == "爱" ? new[] { "愛", "愛情", "恋", "恋愛", "好意", "情", "愛する", "好む" }
-					: new[] { "おお", "水", "お水", "冷たい", "寒い" }, words);
-			}
+			Select(source);
+			Ui.Script(() => Ui.Get<ToolStripMenuItem>(fForm, "miEditEntry").PerformClick(),
+				Ui.On<CxJEntryForm>(f => { words = Ui.Get<SortableBindingList_CxJEntryWord>(f, "m_CxJEntryWords").Select(w => w.Target).ToArray(); Ui.Click(f, "btCancel"); }));
+			return words;
 		}
 
 		[Fact]
