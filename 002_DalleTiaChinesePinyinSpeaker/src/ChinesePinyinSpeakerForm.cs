@@ -18,7 +18,7 @@ namespace DalleTia.ChinesePinyinSpeaker
 		/// Command code from the host: 0 closes, 1 reads aloud, 2 shows pinyin, 3 does both. Any
 		/// other value only clears the display and stops speech.
 		/// </summary>
-		private int m_commnad = 1;
+		private int m_command = 1;
 
 		// COM
 		private SpVoiceClass m_SpVoice;
@@ -148,7 +148,7 @@ namespace DalleTia.ChinesePinyinSpeaker
 
 			try
 			{
-				m_commnad = lCommand;
+				m_command = lCommand;
 				m_textChinese = strCommand;
 
 				this.BeginInvoke(new InvokeDelegate(DoCommand));
@@ -174,7 +174,7 @@ namespace DalleTia.ChinesePinyinSpeaker
 				// 読み上げ
 				StopSpeechCommand();
 
-				switch (m_commnad)
+				switch (m_command)
 				{
 					case 0:     // 終了する
 						ExitCommand();
@@ -434,7 +434,7 @@ namespace DalleTia.ChinesePinyinSpeaker
 		{
 			// Values come back only on OK, and they reach the registry only when the window
 			// closes.
-			SettingForm dlg = new SettingForm(); ;
+			SettingForm dlg = new SettingForm();
 
 			dlg.Volume = m_volume;
 			dlg.Rate = m_rate;
