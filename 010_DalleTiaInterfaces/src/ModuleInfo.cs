@@ -24,7 +24,7 @@ namespace DalleTia.Interfaces
 		private const string kProgID_TranslationAssistantLight = "K20TranslationAssistantLight.Application";
 		private const string kProgID_SmartBrowser = "K20SmartBrowser.Application";
 		private const string kProgID_DictionaryBrowserLight = "K20DictionaryBrowserLight.Application";
-		private const string kEWDictionryProgID = "K20EWDictionaryBrowserExe.Application";
+		private const string kEWDictionaryProgID = "K20EWDictionaryBrowserExe.Application";
 		private const string kFontSettingsProgID = "K20CommonPreferencesEditor.Application";
 		private const string kProgID_EasyToEntry = "K20EasyToEntry.Application";
 		private const string kProgID_DictionaryBrowser = "K20DictionaryBrowser.Application";
@@ -40,7 +40,7 @@ namespace DalleTia.Interfaces
 		private const string kProgID_LVDictionary = "TamaLVDictionaryViewerExe.Application";
 		private const string kProgID_UniversalAssistant = "K20UniversalAssistant.Application";
 		/// <summary>
-		/// Same ProgID as kEWDictionryProgID, so IsInstalledKenDic checks the same registration
+		/// Same ProgID as kEWDictionaryProgID, so IsInstalledKenDic checks the same registration
 		/// that LookupEWDictionary launches.
 		/// </summary>
 		private const string kProgID_KenDicBrowser	= "K20EWDictionaryBrowserExe.Application";
@@ -158,7 +158,7 @@ namespace DalleTia.Interfaces
 
 		public void LookupEWDictionary(string strText)
 		{
-			fXlateHelper.LaunchKoryaApplet(kEWDictionryProgID, 0, strText, null);
+			fXlateHelper.LaunchKoryaApplet(kEWDictionaryProgID, 0, strText, null);
 		}
 
 		public void EasyToEntry(string strText, string languagePair, string styleName)
@@ -332,28 +332,28 @@ namespace DalleTia.Interfaces
 
 		public bool IsInstalledCxJ()
 		{
-			return GetTypeFromProgID(kProgID_CxJDictionaryBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_CxJDictionaryBrowser) != null;
 		}
 		#endregion
 
 		public bool IsInstalledMultiDB()
 		{
-			return GetTypeFromProgID(kProgID_MultiDictionaryBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_MultiDictionaryBrowser) != null;
 		}
 
 		public bool IsInstalledDB()
 		{
-			return GetTypeFromProgID(kProgID_DictionaryBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_DictionaryBrowser) != null;
 		}
 
 		public bool IsInstalledKenDic()
 		{
-			return GetTypeFromProgID(kProgID_KenDicBrowser) != null ? true : false;
+			return GetTypeFromProgID(kProgID_KenDicBrowser) != null;
 		}
 
 		public bool IsInstalledLVDictionary()
 		{
-			return GetTypeFromProgID(kProgID_LVDictionary) != null ? true : false;
+			return GetTypeFromProgID(kProgID_LVDictionary) != null;
 		}
 
 		public void LookupLVDictionary(string strText)
@@ -363,17 +363,17 @@ namespace DalleTia.Interfaces
 				// If the ProgID is not registered, oType is null and CreateInstance throws. The
 				// catch below then turns the lookup into a silent no-op.
 				Type oType = GetTypeFromProgID(kProgID_LVDictionary);
-				object xlator = Activator.CreateInstance(oType);
+				object viewer = Activator.CreateInstance(oType);
 
 				// Command 0 with the text to look up, passed late-bound because the viewer has no
 				// referenced interop type.
 				object[] parameters = new object[] { 0, strText };
 
 				// Command
-				xlator.GetType().InvokeMember("Command", System.Reflection.BindingFlags.InvokeMethod, null, xlator, parameters);
+				viewer.GetType().InvokeMember("Command", System.Reflection.BindingFlags.InvokeMethod, null, viewer, parameters);
 
 				// hWnd
-				int hWnd = (int)xlator.GetType().InvokeMember("GetHwnd", System.Reflection.BindingFlags.InvokeMethod, null, xlator, null);
+				int hWnd = (int)viewer.GetType().InvokeMember("GetHwnd", System.Reflection.BindingFlags.InvokeMethod, null, viewer, null);
 
 				// Brings the viewer to the front after the lookup so the result is visible.
 				SetForegroundWindow(new IntPtr(hWnd));
@@ -433,12 +433,12 @@ namespace DalleTia.Interfaces
 
 		public bool IsInstalledHotTrans()
 		{
-			return GetTypeFromProgID(kProgID_HotTrans) != null ? true : false;
+			return GetTypeFromProgID(kProgID_HotTrans) != null;
 		}
 
         public bool IsInstalledSearchTrans()
         {
-            return GetTypeFromProgID(kProgID_SearchTranslator) != null ? true : false;
+            return GetTypeFromProgID(kProgID_SearchTranslator) != null;
         }
 	}
 
