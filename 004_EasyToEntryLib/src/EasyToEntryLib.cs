@@ -14,8 +14,6 @@ namespace EasyToEntryLib
 	}
 
 
-    #region MyClass
-
     /// <summary>
     /// Pair information suitable for serialization using XMLSerializer
     /// </summary>
@@ -32,9 +30,9 @@ namespace EasyToEntryLib
                
             fIsPluralText = bPluralText;
             fIsSourceGender = bSourceGender;
-            fisSourcePattern = bSourcePattern;
+            fIsSourcePattern = bSourcePattern;
             fIsTargetGender = bTargetGender;
-            fisTargetPattern = bTargetPattern;
+            fIsTargetPattern = bTargetPattern;
                
             string[] saStringArr;
             string[] sDivider = new string[] { fLangSeparator };
@@ -125,7 +123,7 @@ namespace EasyToEntryLib
 
         public bool SourcePattern
         {
-            get { return fisSourcePattern; }
+            get { return fIsSourcePattern; }
         }
 
         public bool TargetGender
@@ -135,7 +133,7 @@ namespace EasyToEntryLib
 
         public bool TargetPattern
         {
-            get { return fisTargetPattern; }
+            get { return fIsTargetPattern; }
         }
 
         /// <summary>
@@ -150,10 +148,9 @@ namespace EasyToEntryLib
         string fTargetUI;
         bool fIsPluralText;
         bool fIsSourceGender;
-        bool fisSourcePattern;
+        bool fIsSourcePattern;
         bool fIsTargetGender;
-        bool fisTargetPattern;
+        bool fIsTargetPattern;
     }
 
-    #endregion
 }

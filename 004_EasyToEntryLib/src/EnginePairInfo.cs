@@ -12,7 +12,7 @@ namespace EasyToEntryLib
         private string sSource;
         private string sMiddle;
         private string sTarget;
-        private bool IsCross;
+        private bool isCross;
         private bool isUDSupport;
         #endregion
         public EnginePairInfo(string sPair, string sMid, bool udSupport)
@@ -21,7 +21,7 @@ namespace EasyToEntryLib
             sMiddle = sMid;
             // A non-empty middle language marks a two-step (cross) pair; a null sMid throws here,
             // before the try block catches anything.
-            IsCross = (sMid.Length > 0);
+            isCross = (sMid.Length > 0);
             isUDSupport = udSupport;
 
             try
@@ -34,7 +34,7 @@ namespace EasyToEntryLib
                 sTarget = sLanguages[1];
             }
             catch (System.Exception)
-            { sSource = "Unknown"; sMiddle = "Unknown"; sTarget = "Unknown"; IsCross = false; isUDSupport = false; }
+            { sSource = "Unknown"; sMiddle = "Unknown"; sTarget = "Unknown"; isCross = false; isUDSupport = false; }
         }
 
         public string EnginePair
@@ -84,8 +84,8 @@ namespace EasyToEntryLib
         }
         public bool Cross
         {
-            get { return IsCross; }
-            set { IsCross = value; }
+            get { return isCross; }
+            set { isCross = value; }
         }
         public bool UDSupport
         {   // User Dictionary Support
