@@ -22,14 +22,14 @@ namespace ExcelHelper
         {
             count += 1;
             String touchWord = "";
-            AutomationElement ae = AutomationElement.FromPoint(new System.Windows.Point((double)x, (double)y));
+            AutomationElement ae = AutomationElement.FromPoint(new System.Windows.Point(x, y));
             object pattern;
             // Elements without a text pattern, or no element at the point, fall through and yield
             // an empty string.
             if (ae != null && ae.TryGetCurrentPattern(TextPattern.Pattern, out pattern))
             {
-                TextPattern docRange = (TextPattern)pattern;
-                TextPatternRange docTempRange = docRange.RangeFromPoint(new System.Windows.Point((double)x, (double)y));
+                TextPattern textPattern = (TextPattern)pattern;
+                TextPatternRange docTempRange = textPattern.RangeFromPoint(new System.Windows.Point(x, y));
                 if (docTempRange != null)
                 {
                     // Any command other than TRANSLATE (0) or LOOKUP (1) leaves the range
