@@ -1,12 +1,3 @@
-using System.Windows.Forms;
-using SolviDex;
-using DalleTia.Guidance;
-using DalleTia.StringUtils;
-using DalleTia.Interfaces;
-using DalleTia.AboutDialog;
-using DalleTia.TSLanguagePairMenu;
-using FILTERLANGUAGESLib;
-
 namespace Panel.DictionaryBrowserLight
 {
 	/// <summary>
