@@ -25,14 +25,12 @@ namespace EntryHelperLib
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempCP = null;
             // Identifies the outgoing event interface whose connection point is requested from the
             // container.
             global::System.Guid tempGUID = new global::System.Guid(new global::System.Byte[] {
                 129, 225, 222, 246, 168, 57, 241, 69, 172, 20, 172, 21, 117, 77, 3, 190
             });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempCP));
+            m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
