@@ -1,4 +1,3 @@
-using TMAClass;
 using System;
 using System.Linq;
 using System.Data;
@@ -16,7 +15,7 @@ namespace TMAClass
         /// This holds the database file path set by InitializeTMA. Every method that opens a
         /// connection needs it to be set first.
         /// </summary>
-        string salsa;
+        string databasePath;
 
         [DllImport("libmecab.dll", CallingConvention = CallingConvention.Cdecl)]
         static extern IntPtr mecab_new2(string arg);
@@ -46,7 +45,7 @@ namespace TMAClass
         {
             // This only records the database path. Each operation opens its own connection from
             // it, so an invalid path fails later, not here.
-            salsa = strSQLDatabase;
+            databasePath = strSQLDatabase;
             return 1;
         }
 
@@ -86,7 +85,7 @@ namespace TMAClass
             }
 
             //언어팩 DB에서 정보 가져오기.
-            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
+            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + databasePath;
             using SQLiteConnection connection = new SQLiteConnection(connectionString);
             using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
@@ -247,7 +246,7 @@ namespace TMAClass
                 text2 = strOrigin;
             }
 
-            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
+            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + databasePath;
             using SQLiteConnection connection = new SQLiteConnection(connectionString);
             using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
@@ -290,7 +289,7 @@ namespace TMAClass
             }
 
             //언어팩 DB에서 정보 가져오기.
-            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
+            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + databasePath;
             using SQLiteConnection connection = new SQLiteConnection(connectionString);
             using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
@@ -399,7 +398,7 @@ namespace TMAClass
                 ForP = "Ch";
             }
 
-            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
+            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + databasePath;
             using SQLiteConnection connection = new SQLiteConnection(connectionString);
             using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
@@ -477,14 +476,14 @@ namespace TMAClass
                             // the input. Each word is compared position by position. A number word
                             // carries a trailing '#', and any two numbers count as a match
                             // whatever their value.
-                            string[] mian2 = reader[1].ToString().Split(';');
+                            string[] main2 = reader[1].ToString().Split(';');
                             for (int i = 0; i < main.Length; i++)
                             {
-                                if (main[i] == mian2[i])
+                                if (main[i] == main2[i])
                                 {
                                     numdata++;
                                 }
-                                else if (main[i].Contains("#") && mian2[i].Contains("#"))
+                                else if (main[i].Contains("#") && main2[i].Contains("#"))
                                 {
                                     numdata++;
                                 }
@@ -594,7 +593,7 @@ namespace TMAClass
                 }
             }
 
-            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
+            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + databasePath;
             using SQLiteConnection connection = new SQLiteConnection(connectionString);
             using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
@@ -646,7 +645,7 @@ namespace TMAClass
                 }
             }
 
-            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + salsa;
+            string connectionString = "Version=3;New=False;Compress=True;Data Source=" + databasePath;
             using SQLiteConnection connection = new SQLiteConnection(connectionString);
             using SQLiteCommand command = connection.CreateCommand();
             connection.Open();
