@@ -10,7 +10,7 @@ namespace WindowsControlLibraryType2
     {
         private string fstrSourceLanguage;
         private string fstrMiddleLanguage;
-        private string fstrTargetLangueae;
+        private string fstrTargetLanguage;
 
         private bool fIsUsedSourceGender;
         private bool fIsUsedSourcePattern;
@@ -217,13 +217,13 @@ namespace WindowsControlLibraryType2
         {
             get
             {
-                return fstrTargetLangueae;
+                return fstrTargetLanguage;
             }
             set
             {
                 TargetTextBox.Text = "";
-                fstrTargetLangueae = value;
-                if (Array.IndexOf(m_strIMEON_Lang, fstrTargetLangueae) >= 0)
+                fstrTargetLanguage = value;
+                if (Array.IndexOf(m_strIMEON_Lang, fstrTargetLanguage) >= 0)
                 {
                     TargetTextBox.ImeMode = ImeMode.On;
                 }
