@@ -12,8 +12,6 @@ namespace DalleTia.Controls
         private const int fiTunesID = 1024;
         private const string kInitKoryaFolder = @"\Notes\DalleTia\Korya";
 
-        private EventHandler fiPodStatusChanged;
-
         /// <summary>
         /// True on Windows XP and later (5.1+). Only then is a DeviceMonitor used; otherwise the
         /// drive is rescanned whenever it is read.
@@ -51,31 +49,7 @@ namespace DalleTia.Controls
             InitializePodManager();
         }
 
-        public event EventHandler iPodStatusChanged
-        {
-            add
-            {
-                EventHandler savedHandler;
-                EventHandler newHandler;
-                // Retries until no other thread has replaced the delegate between the read and the
-                // swap, so concurrent add/remove calls are never lost.
-                do
-                {
-                    savedHandler = this.fiPodStatusChanged;
-                    newHandler = (EventHandler)Delegate.Combine(savedHandler, value);
-                } while (savedHandler != System.Threading.Interlocked.CompareExchange(ref this.fiPodStatusChanged, newHandler, savedHandler));
-            }
-            remove
-            {
-                EventHandler savedHandler;
-                EventHandler newHandler;
-                do
-                {
-                    savedHandler = this.fiPodStatusChanged;
-                    newHandler = (EventHandler)Delegate.Remove(savedHandler, value);
-                } while (savedHandler != System.Threading.Interlocked.CompareExchange(ref this.fiPodStatusChanged, newHandler, savedHandler));
-            }
-        }
+        public event EventHandler iPodStatusChanged;
 
         public iPodState iPodState
         {
@@ -92,7 +66,7 @@ namespace DalleTia.Controls
         public string iPodDrive { get { if (!fOSOver2000) { Confirm_iPod(); } return fiPodDrive; } }
         public string iPodFolder { get { if (!fOSOver2000) { Confirm_iPod(); } return fiPodFolder; } }
 
-        private void iPodButton_Disposed(object sender, EventArgs e)
+        private void iPodWatcher_Disposed(object sender, EventArgs e)
         {
             StopWatcher();
         }
@@ -101,7 +75,7 @@ namespace DalleTia.Controls
         /// </summary>
         private void InitializePodManager()
         {
-            this.Disposed += new EventHandler(iPodButton_Disposed);
+            this.Disposed += new EventHandler(iPodWatcher_Disposed);
 
             onStatusChanged = new EventHandler(OnStatusChanged);
         }
@@ -138,9 +112,9 @@ namespace DalleTia.Controls
                 // A monitor that did not start is dropped, so the next call sets it up again.
                 StopWatcher();
             }
-            if (this.fiPodStatusChanged != null)
+            if (this.iPodStatusChanged != null)
             {
-                fiPodStatusChanged(this, new EventArgs());
+                iPodStatusChanged(this, new EventArgs());
             }
 
             return isStart;
@@ -162,9 +136,9 @@ namespace DalleTia.Controls
 
             // Set even without a monitor, though the getter still reports iPodTryAccess then.
             fiPodState = DalleTia.Controls.iPodState.iPodNoWatching;
-            if (this.fiPodStatusChanged != null)
+            if (this.iPodStatusChanged != null)
             {
-                fiPodStatusChanged(this, new EventArgs());
+                iPodStatusChanged(this, new EventArgs());
             }
         }
 
@@ -191,11 +165,8 @@ namespace DalleTia.Controls
 
             foreach (string drive in allDrives)
             {
-                StringBuilder currDrive = new StringBuilder();
                 // Keeps only the letter, e.g. "E:\" gives "E", which DriveInfo accepts.
-                currDrive.Append(drive[0]);
-
-                DriveInfo di = new DriveInfo(currDrive.ToString());
+                DriveInfo di = new DriveInfo(drive[0].ToString());
                 // Drive A is never probed.
                 if (drive[0] != 'A')
                 {
@@ -229,9 +200,9 @@ namespace DalleTia.Controls
             // Rescan before notifying, so handlers read current drive and folder values.
             Confirm_iPod();
 
-            if (this.fiPodStatusChanged != null)
+            if (this.iPodStatusChanged != null)
             {
-                fiPodStatusChanged(sender, e);
+                iPodStatusChanged(sender, e);
             }
         }
         protected override void Dispose(bool disposing)
