@@ -79,7 +79,7 @@ namespace DalleTia.MultiTMAEditor
             {
                 curPair = (string)regkey.GetValue(c_regPrefPairEntry, curPair);
                 // A missing value reads as 1, so the option starts checked.
-                miImportUD_OverWrite.Checked = ((int)regkey.GetValue(c_regPrefOverWriteEntry, (int)1) == 0) ? false : true;
+                miImportUD_OverWrite.Checked = (int)regkey.GetValue(c_regPrefOverWriteEntry, 1) != 0;
                 regkey.Close();
             }
             if (m_langPairMenuClass.Pairs != null && m_langPairMenuClass.Pairs.Length > 0)
@@ -141,7 +141,7 @@ namespace DalleTia.MultiTMAEditor
         }
 
         //------------------------------------//
-        // IKOryaAppletInterface              //
+        // IKoryaAppletInterface              //
         //------------------------------------//
         public void SetCommandParam(int lCommand, string strCommand, string strLanguagePair, string strStyleName)
         {
@@ -279,9 +279,9 @@ namespace DalleTia.MultiTMAEditor
             }
             else
             {
-                // blz means there are no entries; full means the 10000-entry limit is reached,
+                // empty means there are no entries; full means the 10000-entry limit is reached,
                 // which disables adding and importing.
-                bool blz = ((m_udEntries == null) || (m_udEntries.Entries == null) || (m_udEntries.Entries.Count <= 0));
+                bool empty = ((m_udEntries == null) || (m_udEntries.Entries == null) || (m_udEntries.Entries.Count <= 0));
                 bool full = ((m_udEntries != null) && (m_udEntries.Entries != null) && (m_udEntries.Entries.Count >= c_MaxEntryCount));
                 bool one = ((dataGridViewMDB != null) && (dataGridViewMDB.SelectedRows.Count == 1));
                 bool some = ((dataGridViewMDB != null) && (dataGridViewMDB.SelectedRows.Count > 0));
@@ -295,11 +295,11 @@ namespace DalleTia.MultiTMAEditor
                 miNewEntry.Enabled = (full == false) && (m_accessTMA != null);
                 btNewEntry.Enabled = (full == false) && (m_accessTMA != null);
                 // Editing needs exactly one selected row, deleting at least one.
-                miEditEntry.Enabled = (blz == false) ? one : false;
-                btEditEntry.Enabled = (blz == false) ? one : false;
-                miDeleteEntry.Enabled = (blz == false) ? some : false;
-                btDeleteEntry.Enabled = (blz == false) ? some : false;
-                miSelectAll.Enabled = (blz == false);
+                miEditEntry.Enabled = (empty == false) ? one : false;
+                btEditEntry.Enabled = (empty == false) ? one : false;
+                miDeleteEntry.Enabled = (empty == false) ? some : false;
+                btDeleteEntry.Enabled = (empty == false) ? some : false;
+                miSelectAll.Enabled = (empty == false);
                 miAbout.Enabled = true;
                 btHelp_About.Enabled = true;
             }
@@ -354,7 +354,7 @@ namespace DalleTia.MultiTMAEditor
                         }
                     }
                 }
-                m_langPairMenuClass.Pairs = (Array)langPairsRet.ToArray();
+                m_langPairMenuClass.Pairs = langPairsRet.ToArray();
             }
         }
 
@@ -407,7 +407,7 @@ namespace DalleTia.MultiTMAEditor
                     m_accessTMA.InitializeTMA(tmaPath);
 
                     LoadUD();
-                    SetStatusLable();
+                    SetStatusLabel();
                 }
             }
 
@@ -648,7 +648,7 @@ namespace DalleTia.MultiTMAEditor
                     }
                 }
             }
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -663,7 +663,7 @@ namespace DalleTia.MultiTMAEditor
         private void TermRegisterEntries()
         {
             // エントリ編集終了
-            SetStatusLable();
+            SetStatusLabel();
             UpdateControl();
         }
 
@@ -732,7 +732,7 @@ namespace DalleTia.MultiTMAEditor
             EntryForm dlg = new EntryForm(m_xlateHelper, m_accessTMA, this, null, sentence);
             dlg.ShowDialog(this);
 
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -775,7 +775,7 @@ namespace DalleTia.MultiTMAEditor
 
             dlg.ShowDialog(this);
 
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -791,7 +791,7 @@ namespace DalleTia.MultiTMAEditor
 
         private void dataGridViewMDB_SelectionChanged(object sender, System.EventArgs e)
         {
-            SetStatusLable();
+            SetStatusLabel();
             UpdateControl();
         }
         #endregion
@@ -863,11 +863,10 @@ namespace DalleTia.MultiTMAEditor
                 right -= toolStripStatusLabel.Width;
                 right -= 10;
 
-                int width = right;
-                toolStripProgressBar.Width = width;
+                toolStripProgressBar.Width = right;
             }
         }
-        private void SetStatusLable()
+        private void SetStatusLabel()
         {
             int index = 0;
             DataGridViewSelectedRowCollection rows = dataGridViewMDB.SelectedRows;
