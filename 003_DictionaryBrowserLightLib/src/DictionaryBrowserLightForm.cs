@@ -142,7 +142,7 @@ namespace DictionaryBrowserLightLib
 		private System.Windows.Forms.ToolStripStatusLabel lblNotFound;
 		private System.Windows.Forms.ToolStripDropDownButton btHelp;
 		private System.Windows.Forms.ToolStripMenuItem miHelp;
-		private System.Windows.Forms.ToolStripMenuItem miAbount;
+		private System.Windows.Forms.ToolStripMenuItem miAbout;
 		private DalleTia.Controls.StyleNameWatcher styleNameWatcher;
 		private DalleTia.Controls.FontWatcher fontWatcher;
 		private DalleTia.Guidance.GuidanceExecutor guidanceExecutor;
@@ -157,7 +157,7 @@ namespace DictionaryBrowserLightLib
 
 		#endregion
 
-		#region Public Mthods & Properties
+		#region Public Methods & Properties
 
 		/// <summary>
 		/// The history list must exist before InitializeComponent creates the binding source, and
@@ -303,7 +303,7 @@ namespace DictionaryBrowserLightLib
 			SetStyle( fCurrentStyleName, true );
 			SetLookupMode( fCurrentLookupType, true );
 
-			StartPodWacher();
+			StartPodWatcher();
 
 			this.styleNameWatcher.RegistryChanged += new EventHandler( styleNameWatcher_RegistryChanged );
 			this.styleNameWatcher.Start( this );
@@ -973,7 +973,7 @@ namespace DictionaryBrowserLightLib
 		}
 
 		#region iPod
-		void StartPodWacher()
+		void StartPodWatcher()
 		{
 			this.iPodWatcher.iPodStatusChanged += new EventHandler( iPodWatcher_iPodStatusChanged );
 			this.iPodWatcher.StartWatcher( this );
@@ -1189,7 +1189,7 @@ namespace DictionaryBrowserLightLib
 		}
 		#endregion
 
-		#region Utility Mthods
+		#region Utility Methods
 		string GetSelectedTextOnWeb()
 		{
 			string retVal = "";
@@ -1244,10 +1244,10 @@ namespace DictionaryBrowserLightLib
 			return;
 		}
 
-		private void miAbount_Click( object sender, System.EventArgs e )
+		private void miAbout_Click( object sender, System.EventArgs e )
 		{
 			AboutDlgForm dlg = new AboutDlgForm( Version, null, Assembly.GetExecutingAssembly() );
-			dlg.ShowDialog( (IWin32Window)this );
+			dlg.ShowDialog( this );
 			dlg.Dispose();
 		}
 		#endregion
@@ -1350,7 +1350,7 @@ namespace DictionaryBrowserLightLib
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.btHelp = new System.Windows.Forms.ToolStripDropDownButton();
 			this.miHelp = new System.Windows.Forms.ToolStripMenuItem();
-			this.miAbount = new System.Windows.Forms.ToolStripMenuItem();
+			this.miAbout = new System.Windows.Forms.ToolStripMenuItem();
 			this.btNavi = new System.Windows.Forms.ToolStripButton();
 			this.bindingSourceLookupData = new System.Windows.Forms.BindingSource( this.components );
 			this.guidanceExecutor = new DalleTia.Guidance.GuidanceExecutor( this.components );
@@ -1636,7 +1636,7 @@ namespace DictionaryBrowserLightLib
 			this.btHelp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.btHelp.DropDownItems.AddRange( new System.Windows.Forms.ToolStripItem[] {
 				this.miHelp,
-				this.miAbount } );
+				this.miAbout } );
 			this.btHelp.Image = ( (System.Drawing.Image)( resources.GetObject( "btHelp.Image" ) ) );
 			this.btHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btHelp.Name = "btHelp";
@@ -1651,10 +1651,10 @@ namespace DictionaryBrowserLightLib
 			this.miHelp.Text = "ヘルプ(&H)...";
 			this.miHelp.Click += new System.EventHandler( this.miHelp_Click );
 
-			this.miAbount.Name = "miAbount";
-			this.miAbount.Size = new System.Drawing.Size( 161, 22 );
-			this.miAbount.Text = "バージョン情報(&A)...";
-			this.miAbount.Click += new System.EventHandler( this.miAbount_Click );
+			this.miAbout.Name = "miAbout";
+			this.miAbout.Size = new System.Drawing.Size( 161, 22 );
+			this.miAbout.Text = "バージョン情報(&A)...";
+			this.miAbout.Click += new System.EventHandler( this.miAbout_Click );
 
 			this.btNavi.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.btNavi.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
