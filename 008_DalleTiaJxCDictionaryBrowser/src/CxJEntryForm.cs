@@ -260,9 +260,9 @@ namespace DalleTia.JxCDictionaryBrowser
             if (DialogResult == DialogResult.OK && m_formMDB != null)
             {
                 List<string> poses = new List<string>();
-                List<string> cTargets = new List<string>();
-                List<string> jTargets = new List<string>();
-                List<string> gTargets = new List<string>();
+                List<string> targets1 = new List<string>();
+                List<string> targets2 = new List<string>();
+                List<string> targets3 = new List<string>();
                 foreach (CxJEntryWord ent in m_CxJEntryWords)
                 {
                     // Words are grouped by part of speech in order of first appearance. For
@@ -287,13 +287,13 @@ namespace DalleTia.JxCDictionaryBrowser
                     switch (idx)
                     {
                         case 0:
-                            cTargets.Add(ent.Target);
+                            targets1.Add(ent.Target);
                             break;
                         case 1:
-                            jTargets.Add(ent.Target);
+                            targets2.Add(ent.Target);
                             break;
                         case 2:
-                            gTargets.Add(ent.Target);
+                            targets3.Add(ent.Target);
                             break;
                     }
                 }
@@ -311,9 +311,9 @@ namespace DalleTia.JxCDictionaryBrowser
                     (langPair == "Japanese to ChineseS" || langPair == "Japanese to ChineseT") ? tbSrcPlural.Text : null);
 
                 EntryInflections trgInflections = new EntryInflections(
-                    cTargets.ToArray(),
-                    jTargets.ToArray(),
-                    gTargets.ToArray());
+                    targets1.ToArray(),
+                    targets2.ToArray(),
+                    targets3.ToArray());
 
                 EntryLanguage srcLang = new EntryLanguage(
                     langs[0],
@@ -342,8 +342,8 @@ namespace DalleTia.JxCDictionaryBrowser
                         DialogResult dlrRes = MessageBox.Show(
                             this,
                             (langPair == "Japanese to ChineseS" || langPair == "Japanese to ChineseT") ?
-                                Resources.StrRes_UpdateExistJCMessage.ToString() :
-                                Resources.StrRes_UpdateExistCJMessage.ToString(),
+                                Resources.StrRes_UpdateExistJCMessage :
+                                Resources.StrRes_UpdateExistCJMessage,
                             Resources.StrRes_AppName,
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question);

@@ -143,7 +143,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.toolStripStopButton.ToolTipText = "実行中のエントリの読み込みを中止します";
             this.toolStripStopButton.Visible = false;
             this.toolStripStopButton.Click += new System.EventHandler(this.toolStripStopButton_Click);
-            this.toolStripStopButton.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.toolStripStopButton.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.toolStripStopButton.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripProgressBar
@@ -153,7 +153,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.toolStripProgressBar.Size = new System.Drawing.Size(100, 16);
             this.toolStripProgressBar.ToolTipText = "実行中のエントリの読み込みの進捗を表示します";
             this.toolStripProgressBar.Visible = false;
-            this.toolStripProgressBar.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.toolStripProgressBar.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.toolStripProgressBar.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripStatusLabel
@@ -162,7 +162,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.toolStripStatusLabel.Size = new System.Drawing.Size(79, 17);
             this.toolStripStatusLabel.Text = "10000 / 10000";
             this.toolStripStatusLabel.ToolTipText = "エントリ数と一覧の選択位置を表示します";
-            this.toolStripStatusLabel.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.toolStripStatusLabel.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.toolStripStatusLabel.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // dataGridViewMDB
@@ -309,7 +309,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miImportUD.Text = "エントリの読み込み(&I)";
             this.miImportUD.ToolTipText = "XMLファイルからエントリをユーザ辞書に読み込みます";
             this.miImportUD.Click += new System.EventHandler(this.miImportUD_Click);
-            this.miImportUD.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miImportUD.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miImportUD.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // miStopImportUD
@@ -320,7 +320,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miStopImportUD.ToolTipText = "実行中のエントリの読み込みを中止します";
             this.miStopImportUD.Visible = false;
             this.miStopImportUD.Click += new System.EventHandler(this.miStopImportUD_Click);
-            this.miStopImportUD.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miStopImportUD.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miStopImportUD.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // miImportUD_OverWrite
@@ -330,7 +330,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miImportUD_OverWrite.Size = new System.Drawing.Size(209, 22);
             this.miImportUD_OverWrite.Text = "同じエントリは上書きする(&O)";
             this.miImportUD_OverWrite.Visible = false;
-            this.miImportUD_OverWrite.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miImportUD_OverWrite.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miImportUD_OverWrite.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripSeparator2
@@ -346,7 +346,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miExportUD.Text = "エントリの書き出し(&E)";
             this.miExportUD.ToolTipText = "XMLファイルにユーザ辞書のエントリを書き出します";
             this.miExportUD.Click += new System.EventHandler(this.miExportUD_Click);
-            this.miExportUD.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miExportUD.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miExportUD.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripSeparator6
@@ -363,7 +363,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miExit.Text = "終了(&X)";
             this.miExit.ToolTipText = "ユーザ辞書エディタを終了します";
             this.miExit.Click += new System.EventHandler(this.miExit_Click);
-            this.miExit.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miExit.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miExit.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // miEditMenu
@@ -388,7 +388,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miNewEntry.Text = "新規エントリ(&N)";
             this.miNewEntry.ToolTipText = "ユーザ辞書編集ダイアログを開き、新規エントリを登録します";
             this.miNewEntry.Click += new System.EventHandler(this.miNewEntry_Click);
-            this.miNewEntry.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miNewEntry.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miNewEntry.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // miEditEntry
@@ -401,7 +401,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miEditEntry.Text = "エントリの編集(&E)";
             this.miEditEntry.ToolTipText = "ユーザ辞書編集ダイアログを開き、一覧で選択したエントリを編集します";
             this.miEditEntry.Click += new System.EventHandler(this.miEditEntry_Click);
-            this.miEditEntry.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miEditEntry.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miEditEntry.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // miDeleteEntry
@@ -414,7 +414,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miDeleteEntry.Text = "エントリの削除(&D)";
             this.miDeleteEntry.ToolTipText = "一覧から選択したエントリを削除します";
             this.miDeleteEntry.Click += new System.EventHandler(this.miDeleteEntry_Click);
-            this.miDeleteEntry.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miDeleteEntry.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miDeleteEntry.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripSeparator1
@@ -430,7 +430,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miSelectAll.Text = "すべて選択(&A)";
             this.miSelectAll.ToolTipText = "一覧のエントリをすべて選択します";
             this.miSelectAll.Click += new System.EventHandler(this.miSelectAll_Click);
-            this.miSelectAll.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miSelectAll.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miSelectAll.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // miHelpMenu
@@ -452,7 +452,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miHelp.Text = "ヘルプ(&H)";
             this.miHelp.ToolTipText = "オンラインヘルプを表示します";
             this.miHelp.Click += new System.EventHandler(this.miHelp_Click);
-            this.miHelp.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miHelp.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miHelp.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripSeparator5
@@ -467,7 +467,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.miAbout.Text = "バージョン情報(&A)...";
             this.miAbout.ToolTipText = "バージョン情報を表示します";
             this.miAbout.Click += new System.EventHandler(this.miAbout_Click);
-            this.miAbout.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.miAbout.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.miAbout.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripMDB
@@ -498,7 +498,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btLanguagePair.Size = new System.Drawing.Size(38, 22);
             this.btLanguagePair.Text = "翻訳方向";
             this.btLanguagePair.ToolTipText = "翻訳方向を選択します";
-            this.btLanguagePair.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btLanguagePair.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btLanguagePair.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // btTranslateStyle
@@ -513,7 +513,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btTranslateStyle.Size = new System.Drawing.Size(42, 22);
             this.btTranslateStyle.Text = "一般";
             this.btTranslateStyle.ToolTipText = "翻訳スタイルを選択します";
-            this.btTranslateStyle.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btTranslateStyle.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btTranslateStyle.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // toolStripSeparator4
@@ -542,7 +542,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btNewEntry.Text = "新規エントリ";
             this.btNewEntry.ToolTipText = "ユーザ辞書編集ダイアログを開き、新規エントリを登録します";
             this.btNewEntry.Click += new System.EventHandler(this.btNewEntry_Click);
-            this.btNewEntry.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btNewEntry.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btNewEntry.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // btEditEntry
@@ -554,7 +554,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btEditEntry.Text = "エントリの編集";
             this.btEditEntry.ToolTipText = "ユーザ辞書編集ダイアログを開き、一覧で選択したエントリを編集します";
             this.btEditEntry.Click += new System.EventHandler(this.btEditEntry_Click);
-            this.btEditEntry.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btEditEntry.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btEditEntry.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // btDeleteEntry
@@ -566,7 +566,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btDeleteEntry.Text = "エントリの削除";
             this.btDeleteEntry.ToolTipText = "一覧から選択したエントリを削除します";
             this.btDeleteEntry.Click += new System.EventHandler(this.btDeleteEntry_Click);
-            this.btDeleteEntry.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btDeleteEntry.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btDeleteEntry.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // btHelp
@@ -582,7 +582,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btHelp.Size = new System.Drawing.Size(29, 22);
             this.btHelp.Text = "ヘルプ";
             this.btHelp.ToolTipText = "ヘルプとバージョン情報を表示します";
-            this.btHelp.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btHelp.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btHelp.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // btHelp_ShowHelp
@@ -594,7 +594,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btHelp_ShowHelp.Text = "ヘルプ(&H)...";
             this.btHelp_ShowHelp.ToolTipText = "オンラインヘルプを表示します";
             this.btHelp_ShowHelp.Click += new System.EventHandler(this.btHelp_ShowHelp_Click);
-            this.btHelp_ShowHelp.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btHelp_ShowHelp.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btHelp_ShowHelp.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // btHelp_About
@@ -604,7 +604,7 @@ namespace DalleTia.JxCDictionaryBrowser
             this.btHelp_About.Text = "バージョン情報(&A)...";
             this.btHelp_About.ToolTipText = "バージョン情報を表示します";
             this.btHelp_About.Click += new System.EventHandler(this.btHelp_About_Click);
-            this.btHelp_About.MouseEnter += new System.EventHandler(this.OnMouseEntrer);
+            this.btHelp_About.MouseEnter += new System.EventHandler(this.OnMouseEnter);
             this.btHelp_About.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             // 
             // openFileDialog
@@ -622,9 +622,9 @@ namespace DalleTia.JxCDictionaryBrowser
             this.MinimumSize = new System.Drawing.Size(640, 480);
             this.Name = "JxCDBForm";
             this.Text = "ユーザ辞書エディタ（日中・中日）";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MultiDBForm_FormClosing);
-            this.Load += new System.EventHandler(this.MultiDBForm_Load);
-            this.Resize += new System.EventHandler(this.MultiDBForm_Resize);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.JxCDBForm_FormClosing);
+            this.Load += new System.EventHandler(this.JxCDBForm_Load);
+            this.Resize += new System.EventHandler(this.JxCDBForm_Resize);
             this.toolStripContainer.BottomToolStripPanel.ResumeLayout(false);
             this.toolStripContainer.BottomToolStripPanel.PerformLayout();
             this.toolStripContainer.ContentPanel.ResumeLayout(false);

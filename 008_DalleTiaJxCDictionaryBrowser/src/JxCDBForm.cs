@@ -227,7 +227,7 @@ namespace DalleTia.JxCDictionaryBrowser
         /// <summary>
         /// フォームのロード
         /// </summary>
-        private void MultiDBForm_Load(object sender, EventArgs e)
+        private void JxCDBForm_Load(object sender, EventArgs e)
         {
             // DataGridに自動生成カラムを設定しない
             dataGridViewMDB.AutoGenerateColumns = false;
@@ -476,7 +476,7 @@ namespace DalleTia.JxCDictionaryBrowser
         /// <summary>
         /// フォームのクローズ
         /// </summary>
-        private void MultiDBForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void JxCDBForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing is refused until Load has finished, and while any dialog, import or delete
             // is in progress.
@@ -513,7 +513,7 @@ namespace DalleTia.JxCDictionaryBrowser
             // Import and new entry are disabled once the list holds c_MaxEntryCount (10000)
             // entries or more.
             bool bMaxEntries = m_udEntries != null && m_udEntries.Entries != null && !(m_udEntries.Entries.Count < c_MaxEntryCount);
-            bool bOneSeleted = dataGridViewMDB != null && dataGridViewMDB.SelectedRows.Count == 1;
+            bool bOneSelected = dataGridViewMDB != null && dataGridViewMDB.SelectedRows.Count == 1;
             bool bMoreSelected = dataGridViewMDB != null && dataGridViewMDB.SelectedRows.Count > 0;
 
             btLanguagePair.Enabled = !bInOperation;
@@ -531,7 +531,7 @@ namespace DalleTia.JxCDictionaryBrowser
             miNewEntry.Enabled = !bInOperation && !bMaxEntries;
             btNewEntry.Enabled = miNewEntry.Enabled;
             // Edit needs exactly one selected row; delete needs at least one.
-            miEditEntry.Enabled = bInOperation || bNoEntries ? false : bOneSeleted;
+            miEditEntry.Enabled = bInOperation || bNoEntries ? false : bOneSelected;
             btEditEntry.Enabled = miEditEntry.Enabled;
             miDeleteEntry.Enabled = bInOperation || bNoEntries ? false : bMoreSelected;
             btDeleteEntry.Enabled = miDeleteEntry.Enabled;
@@ -677,7 +677,7 @@ namespace DalleTia.JxCDictionaryBrowser
                 m_xlateHelper.SetEnginePairAndPrefs(m_langPair, m_transStyle);
                 m_udWatcher.StartWatching(m_xlateHelper.GetCurrentEngine(), GetUDName());
                 LoadUD();
-                SetStatusLable();
+                SetStatusLabel();
 
                 m_busy = false;
                 UpdateControl();
@@ -915,7 +915,7 @@ namespace DalleTia.JxCDictionaryBrowser
                 }
             }
 
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -1121,7 +1121,7 @@ namespace DalleTia.JxCDictionaryBrowser
         }
         #endregion
 
-        #region funtion remove xml
+        #region function remove xml
 
         public EntryHelperLib.EHUpdateResult DeleteUDEntry(String xml, out String error)
         {
@@ -1258,7 +1258,7 @@ namespace DalleTia.JxCDictionaryBrowser
                 }
             }
 
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -1348,7 +1348,7 @@ namespace DalleTia.JxCDictionaryBrowser
                 eForm.ShowDialog(this);
             }
 
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -1408,7 +1408,7 @@ namespace DalleTia.JxCDictionaryBrowser
                 eForm.ShowDialog(this);
             }
 
-            SetStatusLable();
+            SetStatusLabel();
 
             m_busy = false;
             UpdateControl();
@@ -1423,7 +1423,7 @@ namespace DalleTia.JxCDictionaryBrowser
 
         private void dataGridViewMDB_SelectionChanged(object sender, EventArgs e)
         {
-            SetStatusLable();
+            SetStatusLabel();
             UpdateControl();
         }
         #endregion
@@ -1483,7 +1483,7 @@ namespace DalleTia.JxCDictionaryBrowser
         /// <summary>
         /// フォームのりサイズ
         /// </summary>
-        private void MultiDBForm_Resize(object sender, EventArgs e)
+        private void JxCDBForm_Resize(object sender, EventArgs e)
         {
         }
 
@@ -1491,7 +1491,7 @@ namespace DalleTia.JxCDictionaryBrowser
 
         #region ステータスラベル制御
 
-        private void SetStatusLable()
+        private void SetStatusLabel()
         {
             if (toolStripStatusLabel.Visible)
             {
@@ -1544,7 +1544,7 @@ namespace DalleTia.JxCDictionaryBrowser
         }
 
 
-        private void OnMouseEntrer(object sender, EventArgs e)
+        private void OnMouseEnter(object sender, EventArgs e)
         {
             // Shows the hovered item's tooltip text in the status message; any other sender clears
             // it.

@@ -49,7 +49,7 @@ namespace DalleTia.JxCDictionaryBrowser
             {
                 // The comparer holds a copy of the list, so IndexOf sees the order from before the
                 // sort while Sort runs, and that gives the tie-break.
-                MyComparer comparer = new MyComparer(m_formMDB, direction, new List<CxJEntryWord>(items));
+                CxJEntryWordComparer comparer = new CxJEntryWordComparer(m_formMDB, direction, new List<CxJEntryWord>(items));
 
                 items.Sort(comparer);
             }
@@ -72,7 +72,7 @@ namespace DalleTia.JxCDictionaryBrowser
         /// <summary>
         /// Sortable comparer class
         /// </summary>
-        public class MyComparer : IComparer<CxJEntryWord>
+        public class CxJEntryWordComparer : IComparer<CxJEntryWord>
         {
             JxCDBForm m_formMDB;
             int m_dir;
@@ -82,7 +82,7 @@ namespace DalleTia.JxCDictionaryBrowser
             /// Set direction and compare horizontal item.
             /// </summary>
             /// <param name="direction">ascending order or descending order</param>
-            public MyComparer(JxCDBForm formMDB, ListSortDirection direction, List<CxJEntryWord> list)
+            public CxJEntryWordComparer(JxCDBForm formMDB, ListSortDirection direction, List<CxJEntryWord> list)
             {
                 m_formMDB = formMDB;
                 // The sign is multiplied into the final result, so descending also reverses the

@@ -49,8 +49,7 @@ namespace DalleTia.JxCDictionaryBrowser
 				m_uiNameList.Clear();
 			}
 
-			object oLanguagePairs = helper.GetAllLanguagePairs(SolviDex.ALLOWCROSSENGINE.REMOVE_CROSS_ENGINES);
-			System.Array aLangPairs   = (System.Array)oLanguagePairs;
+			System.Array aLangPairs = (System.Array)helper.GetAllLanguagePairs(SolviDex.ALLOWCROSSENGINE.REMOVE_CROSS_ENGINES);
 			// Each element is cast to string, so the helper must return an array of strings.
 			foreach (string pair in aLangPairs)
 			{
@@ -221,15 +220,13 @@ namespace DalleTia.JxCDictionaryBrowser
 			m_styles  = null;
 			m_uiStyles= null;
 
-			if (!string.IsNullOrEmpty(pair) == true)
+			if (!string.IsNullOrEmpty(pair))
 			{
 				m_uiPair  = helper.GetUILanguagePair(pair, SolviDex.UILANGUAGESHORTCUT.UILANGUAGE_SHORTCUT_FALSE);
-				object oStyles = (System.Array)helper.GetPrefsNames(pair);				
-				m_styles = (System.Array)oStyles;
+				m_styles = (System.Array)helper.GetPrefsNames(pair);
 				// The internal style array is passed in so the display names come back for those
 				// same styles.
-				object oUiStyles = (System.Array)helper.GetUIPrefsNames2(pair, oStyles);
-				m_uiStyles = (System.Array)oUiStyles;
+				m_uiStyles = (System.Array)helper.GetUIPrefsNames2(pair, m_styles);
 			}
 		}
 
