@@ -1202,11 +1202,11 @@ namespace DictionaryBrowserLightLib
 
 		private void DictionaryBrowserLightForm_DragDrop( object sender, DragEventArgs e )
 		{
-			IDataObject doj = e.Data;
-			if ( doj != null )
+			IDataObject dataObject = e.Data;
+			if ( dataObject != null )
 			{
 				// Data convertible to Text is accepted and looked up at once.
-				string text = (string)doj.GetData( "Text", true );
+				string text = (string)dataObject.GetData( "Text", true );
 				if ( text != null )
 				{
 					this.txSource.Text = text;
@@ -1220,10 +1220,10 @@ namespace DictionaryBrowserLightLib
 		/// </summary>
 		private void DictionaryBrowserLightForm_DragEnter( object sender, DragEventArgs e )
 		{
-			IDataObject doj = e.Data;
-			if ( doj != null )
+			IDataObject dataObject = e.Data;
+			if ( dataObject != null )
 			{
-				string[] fmts = doj.GetFormats( true );
+				string[] fmts = dataObject.GetFormats( true );
 				foreach ( string fmt in fmts )
 				{
 					if ( fmt == "Text" )
